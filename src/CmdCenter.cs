@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -10,7 +9,7 @@ namespace LanviRio
 {
     /// <summary>
     /// Static command registry, logger and replay engine. Each call is logged as name(arg,arg,...)
-    /// with arrays and points written as {a;b}. Replay reads those lines back on dispatcher timers.
+    /// with arrays and points written as {a;b}. Replay reads those lines back on Windows Forms timers.
     /// </summary>
     class CmdCenter
     {
@@ -23,8 +22,8 @@ namespace LanviRio
 
         private static Dictionary<string, KeyValuePair<PARAM_TYPE[], CMD_GENERIC>> _cmdMap = new Dictionary<string, KeyValuePair<PARAM_TYPE[], CMD_GENERIC>>();
         private static StreamReader _player = null;
-        private static DispatcherTimer _ProcedureTimer = null;
-        private static List<DispatcherTimer> _dialogTimerList = new List<DispatcherTimer>();
+        private static Timer _ProcedureTimer = null;
+        private static List<Timer> _dialogTimerList = new List<Timer>();
         private static StreamWriter _logger = null;
 
         public static void RegCmd(string name, PARAM_TYPE[] paramTypes, CMD_GENERIC func)
@@ -115,8 +114,8 @@ namespace LanviRio
         }
 
         /// <summary>
-        /// Commands run one line per timer tick. TimeSpan(3000) is 3000 ticks, which is 0.3 ms, so
-        /// in practice lines run at the dispatcher's own pace.
+        /// Commands run one line per timer tick. An interval of 1 ms means in practice lines run at
+        /// the message loop's own pace.
         /// </summary>
         public static void Replay(string cmdFile)
         {
@@ -128,9 +127,9 @@ namespace LanviRio
                 _player = null;
                 return;
             }
-            _ProcedureTimer = new DispatcherTimer();
+            _ProcedureTimer = new Timer();
             _ProcedureTimer.Tick += TimerCallbackProcedure;
-            _ProcedureTimer.Interval = new TimeSpan(3000);
+            _ProcedureTimer.Interval = 1;
             _ProcedureTimer.Start();
         }
 
@@ -148,9 +147,9 @@ namespace LanviRio
         {
             if (_player == null)
                 return;
-            DispatcherTimer dialogTimer = new DispatcherTimer();
+            Timer dialogTimer = new Timer();
             dialogTimer.Tick += TimerCallbackDialog;
-            dialogTimer.Interval = new TimeSpan(3000);
+            dialogTimer.Interval = 1;
             dialogTimer.Start();
             _dialogTimerList.Add(dialogTimer);
         }
@@ -191,7 +190,7 @@ namespace LanviRio
             }
             else
             {
-                DispatcherTimer timer = (DispatcherTimer)sender;
+                Timer timer = (Timer)sender;
                 timer.Stop();
                 // The timer is popped only if it is still the top one, in case CloseDialog already
                 // removed it.

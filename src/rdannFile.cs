@@ -54,6 +54,7 @@ namespace LanviRio
                 return false;
             }
             _file = file;
+            _hasGetNOISE = false;
             return true;
         }
 

@@ -46,6 +46,7 @@ namespace LanviRio
                 return false;
             }
             _file = file;
+            _hasGetNOISE = false;
             return true;
         }
 

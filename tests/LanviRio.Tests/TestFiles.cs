@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LanviRio;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LanviRio.Tests
+{
+    /// <summary>
+    /// Temporary files for the tests, and small builders of annotation files.
+    /// </summary>
+    static class TestFiles
+    {
+        public static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lanvirio_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public static WFDB_ann Ann(int time, ecgmap.ANNOTATION type, string aux = null, sbyte subtyp = 0)
+        {
+            WFDB_ann a = new WFDB_ann();
+            a.time = time;
+            a.anntyp = (sbyte)type;
+            a.subtyp = subtyp;
+            if (aux != null)
+            {
+                a.aux = new byte[aux.Length + 1];
+                a.aux[0] = (byte)aux.Length;
+                System.Text.Encoding.ASCII.GetBytes(aux).CopyTo(a.aux, 1);
+            }
+            return a;
+        }
+
+        public static void WriteAtr(string file, IEnumerable<WFDB_ann> anns)
+        {
+            anaFile f = new anaFile(FileType.FILE_BIN_MIT);
+            if (!f.CreateFile(file))
+                throw new IOException(file);
+            foreach (WFDB_ann a in anns)
+                f.putann(a);
+            f.CloseFile();
+        }
+
+        public static List<WFDB_ann> ReadAll(fileIF f)
+        {
+            List<WFDB_ann> list = new List<WFDB_ann>();
+            WFDB_ann a = new WFDB_ann();
+            while (f.getann(ref a) == 0)
+            {
+                WFDB_ann copy = null;
+                a.assign(ref copy);
+                list.Add(copy);
+            }
+            return list;
+        }
+    }
+}
