@@ -1,7 +1,12 @@
+using System;
 using ZedGraph;
 
 namespace LanviRio
 {
+    /// <summary>
+    /// Base of the EC57 comparisons (bxb, rxr, epic, mxm): the reference record, the test
+    /// annotation file (TAF) with its format, rate, offset and end delay, and the readers of both.
+    /// </summary>
     public class PhysionetAlgorithm
     {
         public const double AHA_CU_ESC_DEFFREQ = 250;
@@ -31,6 +36,101 @@ namespace LanviRio
             {
                 return AHA_CU_ESC_DEFFREQ;
             }
+        }
+
+        public string database = "";
+        public string record = "";
+        public string _testAnnFile;
+        public FileType _testType;
+        /// <summary>
+        /// Negative: the TAF's times come from its time column.
+        /// </summary>
+        public double _testFreq;
+        public int _testOffset;
+        /// <summary>
+        /// End-delay stretch in seconds.
+        /// </summary>
+        public double _testDelay;
+
+        /// <summary>
+        /// The database rate, from the database and record alone, since instances reloaded from a
+        /// saved file set their members one by one in any order.
+        /// </summary>
+        public double freq
+        {
+            get { return database == "OTHER" ? OwnDB.Get().GetSampleRate(record) : GetDBFreq(database); }
+        }
+
+        public void SetTAF(string file)
+        {
+            _testAnnFile = file;
+        }
+
+        public void SetDatabase(string db)
+        {
+            database = db;
+        }
+
+        public void SetRecord(string rd)
+        {
+            record = rd;
+        }
+
+        /// <summary>
+        /// A reader for an annotation format; null for FILE_UNKNOW.
+        /// </summary>
+        public static fileIF CreateAnnFile(FileType type)
+        {
+            switch (type)
+            {
+                case FileType.FILE_BIN_MIT:
+                    return new anaFile(type);
+                case FileType.FILE_TXT_AAMI:
+                case FileType.FILE_TXT_MIT:
+                    return new rdannFile(type);
+                case FileType.FILE_TXT_TL_AAMI:
+                    return new timeLabelFile(type);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The reference annotations at the database rate; null when they cannot be opened. The
+        /// caller closes the file.
+        /// </summary>
+        public fileIF OpenRefAnn()
+        {
+            fileIF f = CreateAnnFile(database == "OTHER" ? OwnDB.Get().GetAnnFormat(record) : FileType.FILE_BIN_MIT);
+            if (f == null || !f.OpenFile(DBFileBase.GetAnnFile(database, record)))
+                return null;
+            f.SetDBSampleRate(freq);
+            f.SetFileSampleRate(freq);
+            return f;
+        }
+
+        /// <summary>
+        /// The TAF with its rate, offset and end delay, its times in database samples; null when it
+        /// cannot be opened. The caller closes the file.
+        /// </summary>
+        public fileIF OpenTstAnn()
+        {
+            fileIF f = CreateAnnFile(_testType);
+            if (f == null || !f.OpenFile(_testAnnFile))
+                return null;
+            f.SetDBSampleRate(freq);
+            f.SetFileSampleRate(_testFreq);
+            f.SetOffset(_testOffset);
+            f.SetEndDelay(_testDelay);
+            return f;
+        }
+
+        /// <summary>
+        /// Minutes, seconds and milliseconds, e.g. 5:02.250.
+        /// </summary>
+        public string getTimeStrShort(int sample)
+        {
+            TimeSpan t = TimeSpan.FromSeconds(sample / freq);
+            return string.Format("{0}:{1:D2}.{2:D3}", (int)t.TotalMinutes, t.Seconds, t.Milliseconds);
         }
     }
 

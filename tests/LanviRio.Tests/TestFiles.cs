@@ -44,6 +44,26 @@ namespace LanviRio.Tests
             f.CloseFile();
         }
 
+        /// <summary>
+        /// Writes a reference annotation file into the data root, where DBFileBase looks for it.
+        /// </summary>
+        public static void WriteRef(string db, string record, IEnumerable<WFDB_ann> anns)
+        {
+            string file = DBFileBase.GetAnnFile(db, record);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            WriteAtr(file, anns);
+        }
+
+        /// <summary>
+        /// A time-label TAF: one "sample label" line each.
+        /// </summary>
+        public static string WriteTL(IEnumerable<string> lines)
+        {
+            string file = Path.Combine(NewDir(), "taf.txt");
+            File.WriteAllLines(file, lines);
+            return file;
+        }
+
         public static List<WFDB_ann> ReadAll(fileIF f)
         {
             List<WFDB_ann> list = new List<WFDB_ann>();
