@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
 using ZedGraph;
 
 namespace LanviRio
@@ -122,6 +124,53 @@ namespace LanviRio
             f.SetOffset(_testOffset);
             f.SetEndDelay(_testDelay);
             return f;
+        }
+
+        /// <summary>
+        /// Episodes of one type as (start, end) annotation times: AF from a RHYTHM annotation
+        /// whose aux starts "(AFIB" to the next RHYTHM of another rhythm, VF from VFON to VFOFF,
+        /// ST from the STCH that opens an episode ("(ST...") to the one that closes it ("ST...)").
+        /// An episode without an end ends at recordEnd.
+        /// </summary>
+        protected static List<KeyValuePair<int, int>> ReadEpisodes(fileIF f, EPIC_TYPE_E type, int recordEnd)
+        {
+            List<KeyValuePair<int, int>> list = new List<KeyValuePair<int, int>>();
+            if (f.iannsettime(0) != 0)
+                return list;
+            WFDB_ann ann = new WFDB_ann();
+            int open = -1;
+            while (f.getann(ref ann) == 0)
+            {
+                string aux = ann.aux == null ? "" : Encoding.ASCII.GetString(ann.aux, ann.index + 1, ann.aux[ann.index]);
+                bool begin, end;
+                switch (type)
+                {
+                    case EPIC_TYPE_E.EPIC_TYPE_AF:
+                        begin = ann.anntyp == (sbyte)ecgmap.ANNOTATION.RHYTHM && aux.StartsWith("(AFIB");
+                        end = ann.anntyp == (sbyte)ecgmap.ANNOTATION.RHYTHM && !begin;
+                        break;
+                    case EPIC_TYPE_E.EPIC_TYPE_VF:
+                        begin = ann.anntyp == (sbyte)ecgmap.ANNOTATION.VFON;
+                        end = ann.anntyp == (sbyte)ecgmap.ANNOTATION.VFOFF;
+                        break;
+                    default:
+                        begin = ann.anntyp == (sbyte)ecgmap.ANNOTATION.STCH && aux.StartsWith("(ST");
+                        end = ann.anntyp == (sbyte)ecgmap.ANNOTATION.STCH && aux.StartsWith("ST") && aux.EndsWith(")");
+                        break;
+                }
+                if (open < 0 && begin)
+                {
+                    open = ann.time;
+                }
+                else if (open >= 0 && end)
+                {
+                    list.Add(new KeyValuePair<int, int>(open, ann.time));
+                    open = -1;
+                }
+            }
+            if (open >= 0)
+                list.Add(new KeyValuePair<int, int>(open, Math.Max(open, recordEnd)));
+            return list;
         }
 
         /// <summary>
