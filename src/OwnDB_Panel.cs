@@ -104,6 +104,11 @@ namespace LanviRio
             {
                 return;
             }
+            _save();
+        }
+
+        private void _save()
+        {
             button_Save.Enabled = false;
             string fileName;
             fileName = DBFileBase.GetOwnDBFile();

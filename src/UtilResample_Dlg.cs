@@ -578,8 +578,8 @@ namespace LanviRio
             {
                 label_Database.Text = "";
                 label_Record.Text = "";
-                numericUpDown_Freq.Value = 0;
-                numericUpDown_Freq.Value = 0;
+                numericUpDown_Freq.Value = numericUpDown_Freq.Minimum;
+                numericUpDown_DstFreq.Value = numericUpDown_Freq.Value;
             }
             label_AI.Select();
         }
@@ -853,6 +853,11 @@ namespace LanviRio
             {
                 return;
             }
+            _scanSynchronize();
+        }
+
+        private void _scanSynchronize()
+        {
 
             numericUpDown_Offset.Value = 0;
             numericUpDown_Delay.Value = 0;
@@ -1839,6 +1844,11 @@ namespace LanviRio
             {
                 return;
             }
+            _exportTAF();
+        }
+
+        private void _exportTAF()
+        {
 
             fileIF[] ann = new fileIF[2];
             double freq;

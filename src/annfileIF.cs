@@ -259,12 +259,14 @@ namespace LanviRio
             int testIdx = testBeginIdx;
             int refIdx = refBeginIdx;
 
-            while (compareCnt < compareNum && testIdx >= 0)
+            while (compareCnt < compareNum && testIdx >= 0 && refIdx >= 0)
             {
                 while (testIdx >= 0 && testList[testIdx].time + testOffset - refList[refIdx].time > windowTime)
                 {
                     testIdx--;
                 }
+                if (testIdx < 0)
+                    break;
 
                 while (refIdx >= 0 && refList[refIdx].time - (testList[testIdx].time + testOffset) > windowTime)
                 {

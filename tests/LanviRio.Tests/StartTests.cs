@@ -49,7 +49,7 @@ namespace LanviRio.Tests
 
             Assert.True(ui.Join(10000));
             Assert.Null(error);
-            Assert.Equal(new[] { "Utility", "Help" }, menus);
+            Assert.Equal(new[] { "Utility", "Results", "Help" }, menus);
             Assert.True(replayed, "the command file was not replayed");
         }
     }
