@@ -127,5 +127,13 @@ namespace LanviRio.Tests
                 Assert.Equal(50, anns[0].time);
             }
         }
+
+        [Fact]
+        public void BackwardMatchStopsWhenTheReferenceRunsOut()
+        {
+            var refList = new[] { 100, 200, 300 }.Select(t => new rr(t, 'N', 'N')).ToList();
+            var tstList = new[] { 50, 150, 250, 350, 450 }.Select(t => new rr(t, 'n', 'N')).ToList();
+            Assert.Equal(100f, fileIF_Util.rrListMatchRateRev(10, refList, 2, tstList, 4, 360, -50));
+        }
     }
 }

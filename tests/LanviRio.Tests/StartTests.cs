@@ -48,6 +48,8 @@ namespace LanviRio.Tests
             form.Invoke(new Action(form.Close));
 
             Assert.True(ui.Join(10000));
+            // Main closed the command log; the other tests in this process log on.
+            typeof(CmdCenter).GetField("_logger", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Assert.Null(error);
             Assert.Equal(new[] { "Utility", "Results", "Help" }, menus);
             Assert.True(replayed, "the command file was not replayed");

@@ -55,6 +55,26 @@ namespace LanviRio.Tests
         }
 
         /// <summary>
+        /// A reference record in the data root: annotations, and a header and two-signal signal
+        /// file (format 16) with a spike at each annotation.
+        /// </summary>
+        public static void WriteRecord(string db, string record, int seconds, IEnumerable<WFDB_ann> anns)
+        {
+            WriteRef(db, record, anns);
+            double freq = PhysionetAlgorithm.GetDBFreq(db);
+            int n = (int)(seconds * freq);
+            File.WriteAllText(DBFileBase.GetHeaFile(db, record), string.Format(
+                "{0} 2 {1} {2}\n{0}.dat 16 200 16 0 0 0 0 MLII\n{0}.dat 16 200 16 0 0 0 0 V5\n", record, freq, n));
+            short[] frames = new short[n * 2];
+            foreach (WFDB_ann a in anns)
+                if (a.time < n)
+                    frames[a.time * 2] = frames[a.time * 2 + 1] = 200;
+            byte[] bytes = new byte[frames.Length * 2];
+            Buffer.BlockCopy(frames, 0, bytes, 0, bytes.Length);
+            File.WriteAllBytes(DBFileBase.GetDatFile(db, record), bytes);
+        }
+
+        /// <summary>
         /// A time-label TAF: one "sample label" line each.
         /// </summary>
         public static string WriteTL(IEnumerable<string> lines)
