@@ -579,7 +579,8 @@ namespace LanviRio
             if (e.Cancelled || e.Error != null)
             {
                 s_IsDownloadFailed = true;
-                s_sDownloadFailed = e.Error.Message;
+                // A cancel (AbortDownload) has no error to show.
+                s_sDownloadFailed = e.Error != null ? e.Error.Message : null;
             }
 
             s_IsDownloading = false;

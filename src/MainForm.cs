@@ -291,24 +291,7 @@ namespace LanviRio
         const string NAME_EVT_button_Analyze_Click = "MainForm_Analyze";
         private void EVT_button_Analyze_Click(object[] argus)
         {
-            List<AnalyzeJob> jobs = new List<AnalyzeJob>();
-            for (int row = 0; row < dataGridView_TAF.Rows.Count; row++)
-            {
-                DataGridViewCellCollection cells = dataGridView_TAF.Rows[row].Cells;
-                if (!(bool)cells[COL_CHECK].Value || _rowRate(row) == 0)
-                    continue;
-                jobs.Add(new AnalyzeJob
-                {
-                    row = row,
-                    taf = (string)dataGridView_TAF.Rows[row].Tag,
-                    type = fileIF_Util.StrToFileType((string)cells[COL_FORMAT].Value),
-                    db = (string)cells[COL_DB].Value,
-                    record = (string)cells[COL_RECORD].Value,
-                    rate = _rowRate(row),
-                    offset = (int)cells[COL_OFFSET].Value,
-                    delay = (double)cells[COL_DELAY].Value,
-                });
-            }
+            List<AnalyzeJob> jobs = _checkedJobs();
             if (jobs.Count == 0 || !(checkBox_Beat.Checked || checkBox_Run.Checked || checkBox_Episode.Checked || checkBox_HR.Checked))
             {
                 MessageBox.Show("Check the TAFs with a database and record, and the analyses to run.", "Analyze");
@@ -327,6 +310,32 @@ namespace LanviRio
                 }
             }
             Analyze(jobs, checkBox_Beat.Checked, checkBox_Run.Checked, checkBox_Episode.Checked, checkBox_HR.Checked);
+        }
+
+        /// <summary>
+        /// The checked rows that have a database and record.
+        /// </summary>
+        List<AnalyzeJob> _checkedJobs()
+        {
+            List<AnalyzeJob> jobs = new List<AnalyzeJob>();
+            for (int row = 0; row < dataGridView_TAF.Rows.Count; row++)
+            {
+                DataGridViewCellCollection cells = dataGridView_TAF.Rows[row].Cells;
+                if (!(bool)cells[COL_CHECK].Value || _rowRate(row) == 0)
+                    continue;
+                jobs.Add(new AnalyzeJob
+                {
+                    row = row,
+                    taf = (string)dataGridView_TAF.Rows[row].Tag,
+                    type = fileIF_Util.StrToFileType((string)cells[COL_FORMAT].Value),
+                    db = (string)cells[COL_DB].Value,
+                    record = (string)cells[COL_RECORD].Value,
+                    rate = _rowRate(row),
+                    offset = (int)cells[COL_OFFSET].Value,
+                    delay = (double)cells[COL_DELAY].Value,
+                });
+            }
+            return jobs;
         }
 
         static bool _hasReference(string db, string record)
