@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -8,23 +9,54 @@ using System.Windows.Forms;
 namespace LanviRio.Tests
 {
     /// <summary>
-    /// Runs test code on an STA thread, where the forms live. Message boxes, and forms the test
-    /// names, are closed as soon as they show; their captions and texts are returned.
+    /// Runs test code on one STA thread, where all the forms live: Mono delivers the Windows
+    /// Forms synchronization context's posts (WebClient's completion among them) to the first UI
+    /// thread only. Message boxes, and forms the test names, are closed as soon as they show;
+    /// their captions and texts are returned.
     /// </summary>
     static class Ui
     {
+        static readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
+        static readonly Thread _thread = _startThread();
+
+        static Thread _startThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in _queue.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
         public static List<string> Run(Action body, params string[] closeForms)
         {
+            return Run(body, new Dictionary<string, Action<Form>>(), closeForms);
+        }
+
+        /// <summary>
+        /// As Run, and a form of a type named in onShow gets that action once it shows (a modal
+        /// dialog's own commands, as a replay would give them).
+        /// </summary>
+        public static List<string> Run(Action body, Dictionary<string, Action<Form>> onShow, params string[] closeForms)
+        {
+            HashSet<Form> handled = new HashSet<Form>();
             List<string> shown = new List<string>();
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            _queue.Add(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (f.Visible && (f.GetType().Name == "MessageBoxForm" || closeForms.Contains(f.GetType().Name)))
+                        if (f.Visible && onShow.ContainsKey(f.GetType().Name) && handled.Add(f))
+                            onShow[f.GetType().Name](f);
+                        else if (f.Visible && (f.GetType().Name == "MessageBoxForm" || closeForms.Contains(f.GetType().Name)))
                         {
                             FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                             shown.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
@@ -36,12 +68,12 @@ namespace LanviRio.Tests
                 try { body(); }
                 catch (Exception ex) { error = ex; }
                 timer.Stop();
+                timer.Dispose();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     f.Dispose();
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(120000))
+            if (!done.WaitOne(120000))
                 throw new TimeoutException("UI thread");
             if (error != null)
                 throw new Exception("on the UI thread", error);
