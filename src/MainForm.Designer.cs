@@ -38,6 +38,19 @@ namespace LanviRio
             this.toolStripMenuItem_RAFwithHR = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Replay = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Results = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_QRS_VEB = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_QRS_SVEB = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_Matrix7x7 = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_Shutdown = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_VEB_Run = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_SVEB_Run = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_AF_Episode = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_VF_Episode = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_AF_Alarm = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_VF_Alarm = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_AF_False = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_VF_False = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_RMS_RR = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Help = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Login = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Logout = new System.Windows.Forms.ToolStripMenuItem();
@@ -125,6 +138,112 @@ namespace LanviRio
             this.toolStripMenuItem_Results.Name = "toolStripMenuItem_Results";
             this.toolStripMenuItem_Results.Text = "Results";
             this.toolStripMenuItem_Results.Enabled = false;
+            this.toolStripMenuItem_Results.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem_QRS_VEB,
+            this.toolStripMenuItem_QRS_SVEB,
+            this.toolStripMenuItem_Matrix7x7,
+            this.toolStripMenuItem_Shutdown,
+            this.toolStripMenuItem_VEB_Run,
+            this.toolStripMenuItem_SVEB_Run,
+            this.toolStripMenuItem_AF_Episode,
+            this.toolStripMenuItem_VF_Episode,
+            this.toolStripMenuItem_AF_Alarm,
+            this.toolStripMenuItem_VF_Alarm,
+            this.toolStripMenuItem_AF_False,
+            this.toolStripMenuItem_VF_False,
+            this.toolStripMenuItem_RMS_RR});
+            this.toolStripMenuItem_Results.DropDownOpening += new System.EventHandler(this.toolStripMenuItem_Results_DropDownOpening);
+            // 
+            // toolStripMenuItem_QRS_VEB
+            // 
+            this.toolStripMenuItem_QRS_VEB.Name = "toolStripMenuItem_QRS_VEB";
+            this.toolStripMenuItem_QRS_VEB.Tag = 0;
+            this.toolStripMenuItem_QRS_VEB.Text = "QRS and VEB";
+            this.toolStripMenuItem_QRS_VEB.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_QRS_SVEB
+            // 
+            this.toolStripMenuItem_QRS_SVEB.Name = "toolStripMenuItem_QRS_SVEB";
+            this.toolStripMenuItem_QRS_SVEB.Tag = 1;
+            this.toolStripMenuItem_QRS_SVEB.Text = "QRS and SVEB";
+            this.toolStripMenuItem_QRS_SVEB.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_Matrix7x7
+            // 
+            this.toolStripMenuItem_Matrix7x7.Name = "toolStripMenuItem_Matrix7x7";
+            this.toolStripMenuItem_Matrix7x7.Tag = 2;
+            this.toolStripMenuItem_Matrix7x7.Text = "Beat Matrix 7x7";
+            this.toolStripMenuItem_Matrix7x7.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_Shutdown
+            // 
+            this.toolStripMenuItem_Shutdown.Name = "toolStripMenuItem_Shutdown";
+            this.toolStripMenuItem_Shutdown.Tag = 3;
+            this.toolStripMenuItem_Shutdown.Text = "Shutdown";
+            this.toolStripMenuItem_Shutdown.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_VEB_Run
+            // 
+            this.toolStripMenuItem_VEB_Run.Name = "toolStripMenuItem_VEB_Run";
+            this.toolStripMenuItem_VEB_Run.Tag = 4;
+            this.toolStripMenuItem_VEB_Run.Text = "VEB Couplets and Runs";
+            this.toolStripMenuItem_VEB_Run.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_SVEB_Run
+            // 
+            this.toolStripMenuItem_SVEB_Run.Name = "toolStripMenuItem_SVEB_Run";
+            this.toolStripMenuItem_SVEB_Run.Tag = 5;
+            this.toolStripMenuItem_SVEB_Run.Text = "SVEB Couplets and Runs";
+            this.toolStripMenuItem_SVEB_Run.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_AF_Episode
+            // 
+            this.toolStripMenuItem_AF_Episode.Name = "toolStripMenuItem_AF_Episode";
+            this.toolStripMenuItem_AF_Episode.Tag = 6;
+            this.toolStripMenuItem_AF_Episode.Text = "AF Episodes and Duration";
+            this.toolStripMenuItem_AF_Episode.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_VF_Episode
+            // 
+            this.toolStripMenuItem_VF_Episode.Name = "toolStripMenuItem_VF_Episode";
+            this.toolStripMenuItem_VF_Episode.Tag = 7;
+            this.toolStripMenuItem_VF_Episode.Text = "VF Episodes and Duration";
+            this.toolStripMenuItem_VF_Episode.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_AF_Alarm
+            // 
+            this.toolStripMenuItem_AF_Alarm.Name = "toolStripMenuItem_AF_Alarm";
+            this.toolStripMenuItem_AF_Alarm.Tag = 8;
+            this.toolStripMenuItem_AF_Alarm.Text = "AF Alarms";
+            this.toolStripMenuItem_AF_Alarm.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_VF_Alarm
+            // 
+            this.toolStripMenuItem_VF_Alarm.Name = "toolStripMenuItem_VF_Alarm";
+            this.toolStripMenuItem_VF_Alarm.Tag = 9;
+            this.toolStripMenuItem_VF_Alarm.Text = "VF Alarms";
+            this.toolStripMenuItem_VF_Alarm.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_AF_False
+            // 
+            this.toolStripMenuItem_AF_False.Name = "toolStripMenuItem_AF_False";
+            this.toolStripMenuItem_AF_False.Tag = 10;
+            this.toolStripMenuItem_AF_False.Text = "False AF";
+            this.toolStripMenuItem_AF_False.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_VF_False
+            // 
+            this.toolStripMenuItem_VF_False.Name = "toolStripMenuItem_VF_False";
+            this.toolStripMenuItem_VF_False.Tag = 11;
+            this.toolStripMenuItem_VF_False.Text = "False VF";
+            this.toolStripMenuItem_VF_False.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
+            // 
+            // toolStripMenuItem_RMS_RR
+            // 
+            this.toolStripMenuItem_RMS_RR.Name = "toolStripMenuItem_RMS_RR";
+            this.toolStripMenuItem_RMS_RR.Tag = 12;
+            this.toolStripMenuItem_RMS_RR.Text = "Heart Rate RMS Error";
+            this.toolStripMenuItem_RMS_RR.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_Help
             // 
@@ -383,6 +502,19 @@ namespace LanviRio
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RAFwithHR;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Replay;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Results;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_QRS_VEB;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_QRS_SVEB;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Matrix7x7;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Shutdown;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_VEB_Run;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SVEB_Run;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_AF_Episode;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_VF_Episode;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_AF_Alarm;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_VF_Alarm;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_AF_False;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_VF_False;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RMS_RR;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Help;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Login;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Logout;

@@ -34,6 +34,7 @@ namespace LanviRio
         internal rxr[] _rxrs = new rxr[0];
         internal epic[] _epics = new epic[0];
         internal mxm[] _mxms = new mxm[0];
+        List<Form> _reports = new List<Form>();
 
         public MainForm()
         {
@@ -433,6 +434,102 @@ namespace LanviRio
 
         #endregion
 
+        #region Results
+
+        /// <summary>
+        /// Report windows: the engine whose results a report shows, and how to open it.
+        /// </summary>
+        enum REPORT_E { QRS_VEB = 0, QRS_SVEB, MATRIX7X7, SHUTDOWN, VEB_RUN, SVEB_RUN, AF_EPISODE, VF_EPISODE, AF_ALARM, VF_ALARM, AF_FALSE, VF_FALSE, RMS_RR }
+
+        PhysionetAlgorithm[] _reportResults(REPORT_E report)
+        {
+            switch (report)
+            {
+                case REPORT_E.QRS_VEB: case REPORT_E.QRS_SVEB: case REPORT_E.MATRIX7X7: case REPORT_E.SHUTDOWN:
+                    return _bxbs;
+                case REPORT_E.VEB_RUN: case REPORT_E.SVEB_RUN:
+                    return _rxrs;
+                case REPORT_E.RMS_RR:
+                    return _mxms;
+            }
+            return _epics;
+        }
+
+        /// <summary>
+        /// A report is offered only when its engine has a result: the reports index their first
+        /// entry.
+        /// </summary>
+        private void toolStripMenuItem_Results_DropDownOpening(object sender, EventArgs e)
+        {
+            foreach (ToolStripItem item in toolStripMenuItem_Results.DropDownItems)
+            {
+                if (item.Tag is int)
+                    item.Enabled = _reportResults((REPORT_E)item.Tag).Any(r => r != null);
+            }
+        }
+
+        private void toolStripMenuItem_Report_Click(object sender, EventArgs e)
+        {
+            CmdCenter.RunCmd(NAME_EVT_Report_Click, (int)((ToolStripItem)sender).Tag);
+        }
+
+        const string NAME_EVT_Report_Click = "MainForm_Report";
+        /// <summary>
+        /// Opens a report window on the results of the last analysis. The reports raise
+        /// OnFormClosedTrigger without a null check, so it is subscribed before the window shows.
+        /// </summary>
+        private void EVT_Report_Click(object[] argus)
+        {
+            Form report = null;
+            switch ((REPORT_E)(int)argus[0])
+            {
+                case REPORT_E.QRS_VEB: case REPORT_E.QRS_SVEB:
+                    rfQRS_VEB qrs = new rfQRS_VEB(_bxbs, (REPORT_E)(int)argus[0] == REPORT_E.QRS_SVEB);
+                    qrs.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = qrs;
+                    break;
+                case REPORT_E.MATRIX7X7:
+                    rfMatrix7x7 matrix = new rfMatrix7x7(_bxbs);
+                    matrix.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = matrix;
+                    break;
+                case REPORT_E.SHUTDOWN:
+                    rfShutdown shutdown = new rfShutdown(_bxbs);
+                    shutdown.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = shutdown;
+                    break;
+                case REPORT_E.VEB_RUN: case REPORT_E.SVEB_RUN:
+                    rfCouplet_Run runs = new rfCouplet_Run(_rxrs, (REPORT_E)(int)argus[0] == REPORT_E.SVEB_RUN);
+                    runs.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = runs;
+                    break;
+                case REPORT_E.AF_EPISODE: case REPORT_E.VF_EPISODE:
+                    rfEpic_Dura episodes = new rfEpic_Dura(_epics, (REPORT_E)(int)argus[0] == REPORT_E.AF_EPISODE ? EPIC_TYPE_E.EPIC_TYPE_AF : EPIC_TYPE_E.EPIC_TYPE_VF);
+                    episodes.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = episodes;
+                    break;
+                case REPORT_E.AF_ALARM: case REPORT_E.VF_ALARM:
+                    rfVF_Alarm alarms = new rfVF_Alarm(_epics, (REPORT_E)(int)argus[0] == REPORT_E.AF_ALARM);
+                    alarms.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = alarms;
+                    break;
+                case REPORT_E.AF_FALSE: case REPORT_E.VF_FALSE:
+                    rfVF_False falses = new rfVF_False(_epics, (REPORT_E)(int)argus[0] == REPORT_E.AF_FALSE);
+                    falses.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = falses;
+                    break;
+                case REPORT_E.RMS_RR:
+                    rfRMS_RR rms = new rfRMS_RR(_mxms);
+                    rms.OnFormClosedTrigger += inst => _reports.Remove(inst);
+                    report = rms;
+                    break;
+            }
+            _reports.Add(report);
+            report.Show(this);
+        }
+
+        #endregion
+
         #region Utility
 
         private void toolStripMenuItem_TAFFactory_Click(object sender, EventArgs e)
@@ -589,6 +686,7 @@ namespace LanviRio
             CmdCenter.RegCmd(NAME_EVT_button_DB_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT }, EVT_button_DB_Click);
             CmdCenter.RegCmd(NAME_EVT_button_Sync_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT }, EVT_button_Sync_Click);
             CmdCenter.RegCmd(NAME_EVT_button_Analyze_Click, new CmdCenter.PARAM_TYPE[0], EVT_button_Analyze_Click);
+            CmdCenter.RegCmd(NAME_EVT_Report_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT }, EVT_Report_Click);
             CmdCenter.RegCmd(NAME_EVT_TAFFactory_Click, new CmdCenter.PARAM_TYPE[0], EVT_TAFFactory_Click);
             CmdCenter.RegCmd(NAME_EVT_OtherDB_Click, new CmdCenter.PARAM_TYPE[0], EVT_OtherDB_Click);
             CmdCenter.RegCmd(NAME_EVT_Automation_Click, new CmdCenter.PARAM_TYPE[0], EVT_Automation_Click);

@@ -380,7 +380,7 @@ namespace LanviRio
             }
             else
             {
-                buff = ((double)(sTime / nTime)).ToString("f2");
+                buff = ((double)sTime / nTime).ToString("f2");
             }
             textBox_Content.AppendText(String.Format(TIME_FORMAT_STR, buff));
             this._table[idx, col++] = buff;
@@ -463,7 +463,7 @@ namespace LanviRio
             }
             else
             {
-                buff = ((double)(sTime / (this._Row - 4))).ToString("f2");
+                buff = ((double)sTime / (this._Row - 4)).ToString("f2");
             }
             textBox_Content.AppendText(String.Format(TIME_FORMAT_STR, buff));
             this._table[idx, col++] = buff;

@@ -102,9 +102,9 @@ namespace LanviRio.Tests
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-        public static T Get<T>(object target, string field)
+        public static T Get<T>(object target, string field, Type declaring = null)
         {
-            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+            return (T)(declaring ?? target.GetType()).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
     }
 }
