@@ -38,6 +38,23 @@ namespace LanviRio
             this.toolStripMenuItem_RAFwithHR = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Replay = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Results = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_BeatErrors = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_RunErrors = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_EpisodeErrors = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_ShutdownPeriods = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_ExportErrors = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_Nmiss = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_VEBMatrix = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_SVEBMatrix = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_AFAlarm = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_VFAlarm = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_BrowseBeat = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_BrowseRun = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_BrowseEpisode = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_BrowseShutdown = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem_ErrorBrowser = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator_Browsers = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator_Record = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItem_QRS_VEB = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_QRS_SVEB = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Matrix7x7 = new System.Windows.Forms.ToolStripMenuItem();
@@ -101,6 +118,7 @@ namespace LanviRio
             this.toolStripMenuItem_OtherDB,
             this.toolStripMenuItem_Automation,
             this.toolStripMenuItem_RAFwithHR,
+            this.toolStripMenuItem_ErrorBrowser,
             this.toolStripMenuItem_Replay});
             // 
             // toolStripMenuItem_TAFFactory
@@ -151,97 +169,216 @@ namespace LanviRio
             this.toolStripMenuItem_VF_Alarm,
             this.toolStripMenuItem_AF_False,
             this.toolStripMenuItem_VF_False,
-            this.toolStripMenuItem_RMS_RR});
+            this.toolStripMenuItem_RMS_RR,
+            this.toolStripSeparator_Browsers,
+            this.toolStripMenuItem_BeatErrors,
+            this.toolStripMenuItem_RunErrors,
+            this.toolStripMenuItem_EpisodeErrors,
+            this.toolStripMenuItem_ShutdownPeriods,
+            this.toolStripMenuItem_ExportErrors,
+            this.toolStripSeparator_Record,
+            this.toolStripMenuItem_Nmiss,
+            this.toolStripMenuItem_VEBMatrix,
+            this.toolStripMenuItem_SVEBMatrix,
+            this.toolStripMenuItem_AFAlarm,
+            this.toolStripMenuItem_VFAlarm});
             this.toolStripMenuItem_Results.DropDownOpening += new System.EventHandler(this.toolStripMenuItem_Results_DropDownOpening);
+            // 
+            // toolStripMenuItem_BeatErrors
+            // 
+            this.toolStripMenuItem_BeatErrors.Name = "toolStripMenuItem_BeatErrors";
+            this.toolStripMenuItem_BeatErrors.Tag = 0;
+            this.toolStripMenuItem_BeatErrors.Text = "Beat Errors";
+            this.toolStripMenuItem_BeatErrors.Click += new System.EventHandler(this.toolStripMenuItem_Browser_Click);
+            // 
+            // toolStripMenuItem_RunErrors
+            // 
+            this.toolStripMenuItem_RunErrors.Name = "toolStripMenuItem_RunErrors";
+            this.toolStripMenuItem_RunErrors.Tag = 1;
+            this.toolStripMenuItem_RunErrors.Text = "Run Errors";
+            this.toolStripMenuItem_RunErrors.Click += new System.EventHandler(this.toolStripMenuItem_Browser_Click);
+            // 
+            // toolStripMenuItem_EpisodeErrors
+            // 
+            this.toolStripMenuItem_EpisodeErrors.Name = "toolStripMenuItem_EpisodeErrors";
+            this.toolStripMenuItem_EpisodeErrors.Tag = 2;
+            this.toolStripMenuItem_EpisodeErrors.Text = "Episode Errors";
+            this.toolStripMenuItem_EpisodeErrors.Click += new System.EventHandler(this.toolStripMenuItem_Browser_Click);
+            // 
+            // toolStripMenuItem_ShutdownPeriods
+            // 
+            this.toolStripMenuItem_ShutdownPeriods.Name = "toolStripMenuItem_ShutdownPeriods";
+            this.toolStripMenuItem_ShutdownPeriods.Tag = 3;
+            this.toolStripMenuItem_ShutdownPeriods.Text = "Shutdown Periods";
+            this.toolStripMenuItem_ShutdownPeriods.Click += new System.EventHandler(this.toolStripMenuItem_Browser_Click);
+            // 
+            // toolStripMenuItem_ExportErrors
+            // 
+            this.toolStripMenuItem_ExportErrors.Name = "toolStripMenuItem_ExportErrors";
+            this.toolStripMenuItem_ExportErrors.Text = "Export Errors...";
+            this.toolStripMenuItem_ExportErrors.Click += new System.EventHandler(this.toolStripMenuItem_ExportErrors_Click);
+            // 
+            // toolStripMenuItem_Nmiss
+            // 
+            this.toolStripMenuItem_Nmiss.Name = "toolStripMenuItem_Nmiss";
+            this.toolStripMenuItem_Nmiss.Tag = 0;
+            this.toolStripMenuItem_Nmiss.Text = "N Missed in Shutdown (selected TAF)";
+            this.toolStripMenuItem_Nmiss.Click += new System.EventHandler(this.toolStripMenuItem_RecordDialog_Click);
+            // 
+            // toolStripMenuItem_VEBMatrix
+            // 
+            this.toolStripMenuItem_VEBMatrix.Name = "toolStripMenuItem_VEBMatrix";
+            this.toolStripMenuItem_VEBMatrix.Tag = 1;
+            this.toolStripMenuItem_VEBMatrix.Text = "VEB Run Matrix (selected TAF)";
+            this.toolStripMenuItem_VEBMatrix.Click += new System.EventHandler(this.toolStripMenuItem_RecordDialog_Click);
+            // 
+            // toolStripMenuItem_SVEBMatrix
+            // 
+            this.toolStripMenuItem_SVEBMatrix.Name = "toolStripMenuItem_SVEBMatrix";
+            this.toolStripMenuItem_SVEBMatrix.Tag = 2;
+            this.toolStripMenuItem_SVEBMatrix.Text = "SVEB Run Matrix (selected TAF)";
+            this.toolStripMenuItem_SVEBMatrix.Click += new System.EventHandler(this.toolStripMenuItem_RecordDialog_Click);
+            // 
+            // toolStripMenuItem_AFAlarm
+            // 
+            this.toolStripMenuItem_AFAlarm.Name = "toolStripMenuItem_AFAlarm";
+            this.toolStripMenuItem_AFAlarm.Tag = 3;
+            this.toolStripMenuItem_AFAlarm.Text = "AF Time to Detection (selected TAF)";
+            this.toolStripMenuItem_AFAlarm.Click += new System.EventHandler(this.toolStripMenuItem_RecordDialog_Click);
+            // 
+            // toolStripMenuItem_VFAlarm
+            // 
+            this.toolStripMenuItem_VFAlarm.Name = "toolStripMenuItem_VFAlarm";
+            this.toolStripMenuItem_VFAlarm.Tag = 4;
+            this.toolStripMenuItem_VFAlarm.Text = "VF Time to Detection (selected TAF)";
+            this.toolStripMenuItem_VFAlarm.Click += new System.EventHandler(this.toolStripMenuItem_RecordDialog_Click);
+            // 
+            // toolStripMenuItem_BrowseBeat
+            // 
+            this.toolStripMenuItem_BrowseBeat.Name = "toolStripMenuItem_BrowseBeat";
+            this.toolStripMenuItem_BrowseBeat.Tag = 0;
+            this.toolStripMenuItem_BrowseBeat.Text = "Beat";
+            this.toolStripMenuItem_BrowseBeat.Click += new System.EventHandler(this.toolStripMenuItem_Browse_Click);
+            // 
+            // toolStripMenuItem_BrowseRun
+            // 
+            this.toolStripMenuItem_BrowseRun.Name = "toolStripMenuItem_BrowseRun";
+            this.toolStripMenuItem_BrowseRun.Tag = 1;
+            this.toolStripMenuItem_BrowseRun.Text = "Run";
+            this.toolStripMenuItem_BrowseRun.Click += new System.EventHandler(this.toolStripMenuItem_Browse_Click);
+            // 
+            // toolStripMenuItem_BrowseEpisode
+            // 
+            this.toolStripMenuItem_BrowseEpisode.Name = "toolStripMenuItem_BrowseEpisode";
+            this.toolStripMenuItem_BrowseEpisode.Tag = 2;
+            this.toolStripMenuItem_BrowseEpisode.Text = "Episode";
+            this.toolStripMenuItem_BrowseEpisode.Click += new System.EventHandler(this.toolStripMenuItem_Browse_Click);
+            // 
+            // toolStripMenuItem_BrowseShutdown
+            // 
+            this.toolStripMenuItem_BrowseShutdown.Name = "toolStripMenuItem_BrowseShutdown";
+            this.toolStripMenuItem_BrowseShutdown.Tag = 3;
+            this.toolStripMenuItem_BrowseShutdown.Text = "Shutdown";
+            this.toolStripMenuItem_BrowseShutdown.Click += new System.EventHandler(this.toolStripMenuItem_Browse_Click);
+            // 
+            // toolStripMenuItem_ErrorBrowser
+            // 
+            this.toolStripMenuItem_ErrorBrowser.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem_BrowseBeat,
+            this.toolStripMenuItem_BrowseRun,
+            this.toolStripMenuItem_BrowseEpisode,
+            this.toolStripMenuItem_BrowseShutdown});
+            this.toolStripMenuItem_ErrorBrowser.Name = "toolStripMenuItem_ErrorBrowser";
+            this.toolStripMenuItem_ErrorBrowser.Text = "Error Browser";
             // 
             // toolStripMenuItem_QRS_VEB
             // 
             this.toolStripMenuItem_QRS_VEB.Name = "toolStripMenuItem_QRS_VEB";
-            this.toolStripMenuItem_QRS_VEB.Tag = 0;
+            this.toolStripMenuItem_QRS_VEB.Tag = LanviRio.MainForm.REPORT_E.QRS_VEB;
             this.toolStripMenuItem_QRS_VEB.Text = "QRS and VEB";
             this.toolStripMenuItem_QRS_VEB.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_QRS_SVEB
             // 
             this.toolStripMenuItem_QRS_SVEB.Name = "toolStripMenuItem_QRS_SVEB";
-            this.toolStripMenuItem_QRS_SVEB.Tag = 1;
+            this.toolStripMenuItem_QRS_SVEB.Tag = LanviRio.MainForm.REPORT_E.QRS_SVEB;
             this.toolStripMenuItem_QRS_SVEB.Text = "QRS and SVEB";
             this.toolStripMenuItem_QRS_SVEB.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_Matrix7x7
             // 
             this.toolStripMenuItem_Matrix7x7.Name = "toolStripMenuItem_Matrix7x7";
-            this.toolStripMenuItem_Matrix7x7.Tag = 2;
+            this.toolStripMenuItem_Matrix7x7.Tag = LanviRio.MainForm.REPORT_E.MATRIX7X7;
             this.toolStripMenuItem_Matrix7x7.Text = "Beat Matrix 7x7";
             this.toolStripMenuItem_Matrix7x7.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_Shutdown
             // 
             this.toolStripMenuItem_Shutdown.Name = "toolStripMenuItem_Shutdown";
-            this.toolStripMenuItem_Shutdown.Tag = 3;
+            this.toolStripMenuItem_Shutdown.Tag = LanviRio.MainForm.REPORT_E.SHUTDOWN;
             this.toolStripMenuItem_Shutdown.Text = "Shutdown";
             this.toolStripMenuItem_Shutdown.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_VEB_Run
             // 
             this.toolStripMenuItem_VEB_Run.Name = "toolStripMenuItem_VEB_Run";
-            this.toolStripMenuItem_VEB_Run.Tag = 4;
+            this.toolStripMenuItem_VEB_Run.Tag = LanviRio.MainForm.REPORT_E.VEB_RUN;
             this.toolStripMenuItem_VEB_Run.Text = "VEB Couplets and Runs";
             this.toolStripMenuItem_VEB_Run.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_SVEB_Run
             // 
             this.toolStripMenuItem_SVEB_Run.Name = "toolStripMenuItem_SVEB_Run";
-            this.toolStripMenuItem_SVEB_Run.Tag = 5;
+            this.toolStripMenuItem_SVEB_Run.Tag = LanviRio.MainForm.REPORT_E.SVEB_RUN;
             this.toolStripMenuItem_SVEB_Run.Text = "SVEB Couplets and Runs";
             this.toolStripMenuItem_SVEB_Run.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_AF_Episode
             // 
             this.toolStripMenuItem_AF_Episode.Name = "toolStripMenuItem_AF_Episode";
-            this.toolStripMenuItem_AF_Episode.Tag = 6;
+            this.toolStripMenuItem_AF_Episode.Tag = LanviRio.MainForm.REPORT_E.AF_EPISODE;
             this.toolStripMenuItem_AF_Episode.Text = "AF Episodes and Duration";
             this.toolStripMenuItem_AF_Episode.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_VF_Episode
             // 
             this.toolStripMenuItem_VF_Episode.Name = "toolStripMenuItem_VF_Episode";
-            this.toolStripMenuItem_VF_Episode.Tag = 7;
+            this.toolStripMenuItem_VF_Episode.Tag = LanviRio.MainForm.REPORT_E.VF_EPISODE;
             this.toolStripMenuItem_VF_Episode.Text = "VF Episodes and Duration";
             this.toolStripMenuItem_VF_Episode.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_AF_Alarm
             // 
             this.toolStripMenuItem_AF_Alarm.Name = "toolStripMenuItem_AF_Alarm";
-            this.toolStripMenuItem_AF_Alarm.Tag = 8;
+            this.toolStripMenuItem_AF_Alarm.Tag = LanviRio.MainForm.REPORT_E.AF_ALARM;
             this.toolStripMenuItem_AF_Alarm.Text = "AF Alarms";
             this.toolStripMenuItem_AF_Alarm.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_VF_Alarm
             // 
             this.toolStripMenuItem_VF_Alarm.Name = "toolStripMenuItem_VF_Alarm";
-            this.toolStripMenuItem_VF_Alarm.Tag = 9;
+            this.toolStripMenuItem_VF_Alarm.Tag = LanviRio.MainForm.REPORT_E.VF_ALARM;
             this.toolStripMenuItem_VF_Alarm.Text = "VF Alarms";
             this.toolStripMenuItem_VF_Alarm.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_AF_False
             // 
             this.toolStripMenuItem_AF_False.Name = "toolStripMenuItem_AF_False";
-            this.toolStripMenuItem_AF_False.Tag = 10;
+            this.toolStripMenuItem_AF_False.Tag = LanviRio.MainForm.REPORT_E.AF_FALSE;
             this.toolStripMenuItem_AF_False.Text = "False AF";
             this.toolStripMenuItem_AF_False.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_VF_False
             // 
             this.toolStripMenuItem_VF_False.Name = "toolStripMenuItem_VF_False";
-            this.toolStripMenuItem_VF_False.Tag = 11;
+            this.toolStripMenuItem_VF_False.Tag = LanviRio.MainForm.REPORT_E.VF_FALSE;
             this.toolStripMenuItem_VF_False.Text = "False VF";
             this.toolStripMenuItem_VF_False.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
             // toolStripMenuItem_RMS_RR
             // 
             this.toolStripMenuItem_RMS_RR.Name = "toolStripMenuItem_RMS_RR";
-            this.toolStripMenuItem_RMS_RR.Tag = 12;
+            this.toolStripMenuItem_RMS_RR.Tag = LanviRio.MainForm.REPORT_E.RMS_RR;
             this.toolStripMenuItem_RMS_RR.Text = "Heart Rate RMS Error";
             this.toolStripMenuItem_RMS_RR.Click += new System.EventHandler(this.toolStripMenuItem_Report_Click);
             // 
@@ -502,6 +639,23 @@ namespace LanviRio
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RAFwithHR;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Replay;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Results;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BeatErrors;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_RunErrors;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_EpisodeErrors;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ShutdownPeriods;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ExportErrors;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Nmiss;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_VEBMatrix;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_SVEBMatrix;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_AFAlarm;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_VFAlarm;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BrowseBeat;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BrowseRun;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BrowseEpisode;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_BrowseShutdown;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_ErrorBrowser;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Browsers;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator_Record;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_QRS_VEB;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_QRS_SVEB;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Matrix7x7;

@@ -463,14 +463,14 @@ namespace LanviRio
         {
             foreach (ToolStripItem item in toolStripMenuItem_Results.DropDownItems)
             {
-                if (item.Tag is int)
+                if (item.Tag is REPORT_E)
                     item.Enabled = _reportResults((REPORT_E)item.Tag).Any(r => r != null);
             }
         }
 
         private void toolStripMenuItem_Report_Click(object sender, EventArgs e)
         {
-            CmdCenter.RunCmd(NAME_EVT_Report_Click, (int)((ToolStripItem)sender).Tag);
+            CmdCenter.RunCmd(NAME_EVT_Report_Click, (int)(REPORT_E)((ToolStripItem)sender).Tag);
         }
 
         const string NAME_EVT_Report_Click = "MainForm_Report";
@@ -528,6 +528,96 @@ namespace LanviRio
             report.Show(this);
         }
 
+        private void toolStripMenuItem_Browser_Click(object sender, EventArgs e)
+        {
+            CmdCenter.RunCmd(NAME_EVT_Browser_Click, (int)((ToolStripItem)sender).Tag, false);
+        }
+
+        const string NAME_EVT_Browser_Click = "MainForm_Browser";
+        /// <summary>
+        /// An error browser (0 beat, 1 run, 2 episode, 3 shutdown) on the last analysis, or empty
+        /// in its Load mode.
+        /// </summary>
+        private void EVT_Browser_Click(object[] argus)
+        {
+            bool load = (bool)argus[1];
+            _newBrowser((int)argus[0], load).ShowDialog();
+        }
+
+        Form _newBrowser(int kind, bool load)
+        {
+            switch (kind)
+            {
+                case 0:
+                    return new bxbErrorBrowser(load ? null : _bxbs);
+                case 1:
+                    return new rxrErrorBrowser(load ? null : _rxrs);
+                case 2:
+                    return new epicErrorBrowser(load ? null : _epics);
+            }
+            return new shutdownBrowser(load ? null : _bxbs);
+        }
+
+        private void toolStripMenuItem_ExportErrors_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            dlg.SelectedPath = textBox_Folder.Text;
+            if (dlg.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            CmdCenter.RunCmd(NAME_CMD_ExportErrors, dlg.SelectedPath);
+        }
+
+        const string NAME_CMD_ExportErrors = "MainForm_ExportErrors";
+        /// <summary>
+        /// Each browser with results saves its errors into the folder.
+        /// </summary>
+        private void CMD_ExportErrors(object[] argus)
+        {
+            string dir = (string)argus[0];
+            if (_bxbs.Any(b => b != null))
+            {
+                new bxbErrorBrowser(_bxbs).ExportToDir(dir);
+                new shutdownBrowser(_bxbs).ExportToDir(dir);
+            }
+            if (_rxrs.Any(r => r != null))
+                new rxrErrorBrowser(_rxrs).ExportToDir(dir);
+            if (_epics.Any(r => r != null))
+                new epicErrorBrowser(_epics).ExportToDir(dir);
+        }
+
+        private void toolStripMenuItem_RecordDialog_Click(object sender, EventArgs e)
+        {
+            if (_selectedRow() >= 0)
+                CmdCenter.RunCmd(NAME_EVT_RecordDialog_Click, (int)((ToolStripItem)sender).Tag, _selectedRow());
+        }
+
+        const string NAME_EVT_RecordDialog_Click = "MainForm_RecordDialog";
+        /// <summary>
+        /// A dialog on one row's results: 0 N missed in shutdown, 1 VEB and 2 SVEB run matrix, 3 AF
+        /// and 4 VF time to detection.
+        /// </summary>
+        private void EVT_RecordDialog_Click(object[] argus)
+        {
+            int kind = (int)argus[0];
+            int row = (int)argus[1];
+            PhysionetAlgorithm[] results = kind == 0 ? (PhysionetAlgorithm[])_bxbs : kind < 3 ? (PhysionetAlgorithm[])_rxrs : _epics;
+            if (row >= results.Length || results[row] == null)
+            {
+                MessageBox.Show("The selected TAF has no result of this analysis.", "Results");
+                return;
+            }
+            Form dlg;
+            if (kind == 0)
+                dlg = new Nmiss_Dlg(_bxbs[row]);
+            else if (kind < 3)
+                dlg = new rxrMatrix_Dlg(_rxrs[row], kind == 2);
+            else
+                dlg = new alarm_Dlg(_epics[row], kind == 3 ? EPIC_TYPE_E.EPIC_TYPE_AF : EPIC_TYPE_E.EPIC_TYPE_VF);
+            dlg.ShowDialog();
+        }
+
         #endregion
 
         #region Utility
@@ -574,6 +664,11 @@ namespace LanviRio
         private void EVT_RAFwithHR_Click(object[] argus)
         {
             new RAFwithHR_Dlg().ShowDialog();
+        }
+
+        private void toolStripMenuItem_Browse_Click(object sender, EventArgs e)
+        {
+            CmdCenter.RunCmd(NAME_EVT_Browser_Click, (int)((ToolStripItem)sender).Tag, true);
         }
 
         /// <summary>
@@ -687,6 +782,9 @@ namespace LanviRio
             CmdCenter.RegCmd(NAME_EVT_button_Sync_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT }, EVT_button_Sync_Click);
             CmdCenter.RegCmd(NAME_EVT_button_Analyze_Click, new CmdCenter.PARAM_TYPE[0], EVT_button_Analyze_Click);
             CmdCenter.RegCmd(NAME_EVT_Report_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT }, EVT_Report_Click);
+            CmdCenter.RegCmd(NAME_EVT_Browser_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT, CmdCenter.PARAM_TYPE.PARAM_BOOL }, EVT_Browser_Click);
+            CmdCenter.RegCmd(NAME_CMD_ExportErrors, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_STRING }, CMD_ExportErrors);
+            CmdCenter.RegCmd(NAME_EVT_RecordDialog_Click, new CmdCenter.PARAM_TYPE[] { CmdCenter.PARAM_TYPE.PARAM_INT, CmdCenter.PARAM_TYPE.PARAM_INT }, EVT_RecordDialog_Click);
             CmdCenter.RegCmd(NAME_EVT_TAFFactory_Click, new CmdCenter.PARAM_TYPE[0], EVT_TAFFactory_Click);
             CmdCenter.RegCmd(NAME_EVT_OtherDB_Click, new CmdCenter.PARAM_TYPE[0], EVT_OtherDB_Click);
             CmdCenter.RegCmd(NAME_EVT_Automation_Click, new CmdCenter.PARAM_TYPE[0], EVT_Automation_Click);

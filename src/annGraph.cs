@@ -613,6 +613,22 @@ namespace LanviRio {
             _fromSync = false;
         }
 
+        /// <summary>
+        /// Shows the time (or sample index) and value under the cursor. A move synced from another
+        /// chart carries that chart's height, so only the time is shown then. Returns false so
+        /// ZedGraph's own handling goes on.
+        /// </summary>
+        bool AnnGraph_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e) {
+            double x, y;
+            GraphPane.ReverseTransform(new PointF(e.X, e.Y), out x, out y);
+            string at = IsSampleIndex()
+                ? ((int)Math.Round(x)).ToString()
+                : TimeSpan.FromSeconds(Math.Max(0, x * 86400)).ToString(@"mm\:ss\.fff");
+            _infoTxt.Text = _fromSync ? at : string.Format("{0}  {1:f3} mV", at, y);
+            Invalidate();
+            return false;
+        }
+
         public void SyncMouseWheel(object sender, MouseEventArgs e) {
             ZedGraphControl_MouseWheel(sender, e);
         }
