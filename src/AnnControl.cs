@@ -99,7 +99,8 @@ namespace LanviRio
             // Set before the call and cleared after it, so any event the other chart raises during
             // the sync is ignored.
             _fromSync = true;
-            mDownZ.SyncMouseDown(mDownZ, e);
+            // A later record with one signal has no bottom chart.
+            mDownZ?.SyncMouseDown(mDownZ, e);
             _fromSync = false;
             return false;
         }
@@ -111,19 +112,19 @@ namespace LanviRio
                 return false;
             }
             _fromSync = true;
-            mDownZ.SyncMouseUp(mDownZ, e);
+            mDownZ?.SyncMouseUp(mDownZ, e);
             _fromSync = false;
             return false;
         }
 
         void _UpMouseWheel(object sender, MouseEventArgs e)
         {
-            mDownZ.SyncMouseWheel(mDownZ, e);
+            mDownZ?.SyncMouseWheel(mDownZ, e);
         }
 
         void _UpMouseMove(object sender, MouseEventArgs e)
         {
-            mDownZ.SyncMouseMove(mDownZ, e);
+            mDownZ?.SyncMouseMove(mDownZ, e);
         }
 
         /// <summary>

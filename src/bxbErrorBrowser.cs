@@ -438,6 +438,13 @@ namespace LanviRio
                         #endregion
 
 
+                        // The save writes a record without mismatches as an empty TAF element.
+                        if (reader.IsEmptyElement)
+                        {
+                            _bxbs.Add(taf);
+                            continue;
+                        }
+
                         #region BEHAVIOR_PART
                         // After the TAF attributes, every start element is read as a behaviour
                         // block, and the first two characters of its name are mapped back to

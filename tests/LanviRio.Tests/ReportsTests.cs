@@ -18,7 +18,7 @@ namespace LanviRio.Tests
     /// </summary>
     public class ReportsTests
     {
-        static readonly Lazy<MainForm> _results = new Lazy<MainForm>(_analyse);
+        internal static readonly Lazy<MainForm> _results = new Lazy<MainForm>(_analyse);
 
         static MainForm _analyse()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using LanviRio;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -58,17 +59,17 @@ namespace LanviRio.Tests
         /// A reference record in the data root: annotations, and a header and two-signal signal
         /// file (format 16) with a spike at each annotation.
         /// </summary>
-        public static void WriteRecord(string db, string record, int seconds, IEnumerable<WFDB_ann> anns)
+        public static void WriteRecord(string db, string record, int seconds, IEnumerable<WFDB_ann> anns, int signals = 2)
         {
             WriteRef(db, record, anns);
             double freq = PhysionetAlgorithm.GetDBFreq(db);
             int n = (int)(seconds * freq);
-            File.WriteAllText(DBFileBase.GetHeaFile(db, record), string.Format(
-                "{0} 2 {1} {2}\n{0}.dat 16 200 16 0 0 0 0 MLII\n{0}.dat 16 200 16 0 0 0 0 V5\n", record, freq, n));
-            short[] frames = new short[n * 2];
+            File.WriteAllText(DBFileBase.GetHeaFile(db, record), string.Format("{0} {1} {2} {3}\n", record, signals, freq, n)
+                + string.Concat(Enumerable.Range(0, signals).Select(i => string.Format("{0}.dat 16 200 16 0 0 0 0 S{1}\n", record, i))));
+            short[] frames = new short[n * signals];
             foreach (WFDB_ann a in anns)
-                if (a.time < n)
-                    frames[a.time * 2] = frames[a.time * 2 + 1] = 200;
+                for (int i = 0; a.time < n && i < signals; i++)
+                    frames[a.time * signals + i] = 200;
             byte[] bytes = new byte[frames.Length * 2];
             Buffer.BlockCopy(frames, 0, bytes, 0, bytes.Length);
             File.WriteAllBytes(DBFileBase.GetDatFile(db, record), bytes);

@@ -69,7 +69,7 @@ namespace LanviRio.Tests
                 catch (Exception ex) { error = ex; }
                 timer.Stop();
                 timer.Dispose();
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                     f.Dispose();
                 done.Set();
             });
