@@ -68,6 +68,8 @@ namespace LanviRio.Tests
             string[,] table = null;
             Ui.Run(() =>
             {
+                // Commands go to the main window that registered them last.
+                Ui.Call(main, "_registerCommands");
                 CmdCenter.RunCmd("MainForm_Report", kind);
                 Form report = Application.OpenForms.Cast<Form>().Last();
                 table = Ui.Get<string[,]>(report, "_table", typeof(rfBase));
