@@ -127,6 +127,30 @@ namespace LanviRio
         }
 
         /// <summary>
+        /// Opens the reference and the TAF and reads their beats from start on. Returns 0 with both
+        /// files open (the caller closes them), 1 when the reference or 2 when the TAF cannot be
+        /// opened; end is the time of the last beat of either.
+        /// </summary>
+        protected int OpenBoth(int start, List<rr> refList, List<rr> tstList, out fileIF fRef, out fileIF fTst, out int end)
+        {
+            end = 0;
+            fTst = null;
+            fRef = OpenRefAnn();
+            if (fRef == null)
+                return 1;
+            fTst = OpenTstAnn();
+            if (fTst == null)
+            {
+                fRef.CloseFile();
+                return 2;
+            }
+            fileIF_Util.ann2rrList(fRef, refList, true, start);
+            fileIF_Util.ann2rrList(fTst, tstList, false, start);
+            end = Math.Max(refList.Count > 0 ? refList[refList.Count - 1].time : 0, tstList.Count > 0 ? tstList[tstList.Count - 1].time : 0);
+            return 0;
+        }
+
+        /// <summary>
         /// Episodes of one type as (start, end) annotation times: AF from a RHYTHM annotation
         /// whose aux starts "(AFIB" to the next RHYTHM of another rhythm, VF from VFON to VFOFF,
         /// ST from the STCH that opens an episode ("(ST...") to the one that closes it ("ST...)").

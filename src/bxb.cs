@@ -186,17 +186,13 @@ namespace LanviRio
             int window = (int)(WINDOW_DEFSEC * freq);
             List<rr> refList = new List<rr>();
             List<rr> tstList = new List<rr>();
-            fileIF fRef = OpenRefAnn();
-            if (fRef == null)
-                return 1;
-            fileIF_Util.ann2rrList(fRef, refList, true, start);
-            fRef.CloseFile();
-            fileIF fTst = OpenTstAnn();
-            if (fTst == null)
-                return 2;
-            fileIF_Util.ann2rrList(fTst, tstList, false, start);
-            int end = Math.Max(refList.Count > 0 ? refList.Last().time : 0, tstList.Count > 0 ? tstList.Last().time : 0);
+            fileIF fRef, fTst;
+            int end;
+            int err = OpenBoth(start, refList, tstList, out fRef, out fTst, out end);
+            if (err != 0)
+                return err;
             _readShutdown(fTst, start, end);
+            fRef.CloseFile();
             fTst.CloseFile();
 
             int i = 0, j = 0;

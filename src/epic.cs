@@ -90,20 +90,13 @@ namespace LanviRio
         public int Run()
         {
             _runList = new List<epic_run>[5, 2];
-            fileIF fRef = OpenRefAnn();
-            if (fRef == null)
-                return 1;
-            fileIF fTst = OpenTstAnn();
-            if (fTst == null)
-            {
-                fRef.CloseFile();
-                return 2;
-            }
             List<rr> refList = new List<rr>();
             List<rr> tstList = new List<rr>();
-            fileIF_Util.ann2rrList(fRef, refList, true);
-            fileIF_Util.ann2rrList(fTst, tstList, false);
-            int end = Math.Max(refList.Count > 0 ? refList.Last().time : 0, tstList.Count > 0 ? tstList.Last().time : 0);
+            fileIF fRef, fTst;
+            int end;
+            int err = OpenBoth(-1, refList, tstList, out fRef, out fTst, out end);
+            if (err != 0)
+                return err;
 
             foreach (EPIC_TYPE_E type in new[] { EPIC_TYPE_E.EPIC_TYPE_AF, EPIC_TYPE_E.EPIC_TYPE_VF, EPIC_TYPE_E.EPIC_TYPE_ST })
             {

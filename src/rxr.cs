@@ -159,18 +159,11 @@ namespace LanviRio
 
             List<rr> refList = new List<rr>();
             List<rr> tstList = new List<rr>();
-            fileIF fRef = OpenRefAnn();
-            if (fRef == null)
-                return 1;
-            fileIF fTst = OpenTstAnn();
-            if (fTst == null)
-            {
-                fRef.CloseFile();
-                return 2;
-            }
-            fileIF_Util.ann2rrList(fRef, refList, true);
-            fileIF_Util.ann2rrList(fTst, tstList, false);
-            int end = Math.Max(refList.Count > 0 ? refList.Last().time : 0, tstList.Count > 0 ? tstList.Last().time : 0);
+            fileIF fRef, fTst;
+            int end;
+            int err = OpenBoth(-1, refList, tstList, out fRef, out fTst, out end);
+            if (err != 0)
+                return err;
             var refVF = ReadEpisodes(fRef, EPIC_TYPE_E.EPIC_TYPE_VF, end);
             var tstVF = ReadEpisodes(fTst, EPIC_TYPE_E.EPIC_TYPE_VF, end);
             var refAF = ReadEpisodes(fRef, EPIC_TYPE_E.EPIC_TYPE_AF, end);

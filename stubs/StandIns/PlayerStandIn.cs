@@ -2,10 +2,8 @@
 // panel's protocol and plays nothing: its play time runs from StartPlay to the record's length.
 using System;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace StandIns
 {
@@ -15,40 +13,17 @@ namespace StandIns
     /// record has played, then a bare "OK", which ends that record for the panel. Play time runs
     /// speed times faster than real time.
     /// </summary>
-    public class PlayerStandIn
+    public class PlayerStandIn : TcpStandIn
     {
-        readonly TcpListener _listener;
         readonly double _speed;
 
-        public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
-
         public PlayerStandIn(int port, double speed)
+            : base(port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
             _speed = speed;
         }
 
-        public void Start()
-        {
-            _listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = _listener.AcceptTcpClient(); }
-                    catch (SocketException) { return; }
-                    new Thread(() => _serve(client)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
-        void _serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             double length = 0;
             DateTime? started = null;

@@ -3,10 +3,8 @@
 // the program reaches it through http_proxy, so host names in the code stay as they are.
 using System;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace StandIns
 {
@@ -14,40 +12,17 @@ namespace StandIns
     /// GET serves root/host/path (a host's port after '_', e.g. apps.example_800), 404 when the
     /// file is not there. POST to the licence API refuses every login; logout answers result 0.
     /// </summary>
-    public class WebStandIn
+    public class WebStandIn : TcpStandIn
     {
-        readonly TcpListener _listener;
         readonly string _root;
 
-        public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
-
         public WebStandIn(int port, string root)
+            : base(port)
         {
             _root = Path.GetFullPath(root);
-            _listener = new TcpListener(IPAddress.Loopback, port);
         }
 
-        public void Start()
-        {
-            _listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = _listener.AcceptTcpClient(); }
-                    catch (SocketException) { return; }
-                    new Thread(() => _serve(client)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
-        void _serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             using (client)
             using (NetworkStream stream = client.GetStream())
