@@ -55,9 +55,10 @@ namespace MivoZa
             account = "";
             using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(c_sKeyName))
             {
-                rk.DeleteValue(c_sAccount);
-                rk.DeleteValue(c_sPassword);
-                rk.DeleteValue(c_sSavePassword);
+                // Values never saved (no login yet) are skipped.
+                rk.DeleteValue(c_sAccount, false);
+                rk.DeleteValue(c_sPassword, false);
+                rk.DeleteValue(c_sSavePassword, false);
             }
         }
         public static string Account

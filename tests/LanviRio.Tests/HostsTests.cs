@@ -109,5 +109,27 @@ namespace LanviRio.Tests
                 web.Stop();
             }
         }
+
+        [Fact]
+        public void LogoutWithoutALoginLeavesTheStatusLineLoggedOut()
+        {
+            WebStandIn web = StartWeb(TestFiles.NewDir());
+            string status = null;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MainForm main = Ui.Show(new MainForm());
+                    CmdCenter.RunCmd("MainForm_Logout");
+                    status = Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel_Account").Text;
+                    main.Close();
+                });
+            }
+            finally
+            {
+                web.Stop();
+            }
+            Assert.Equal("Not logged in", status);
+        }
     }
 }
