@@ -381,11 +381,14 @@ namespace LanviRio
                     AnalyzeJob job = jobs[i];
                     analyzeMsg = string.Format("{0} ({1} {2})", Path.GetFileName(job.taf), job.db, job.record);
                     analyzeProgress = i * 100 / jobs.Count;
-                    if (!DBFileBase.MakeAnnFileExist(job.db, job.record) || !DBFileBase.MakeHeaFileExist(job.db, job.record)
-                        || !DBFileBase.MakeDatFileExist(job.db, job.record))
+                    // The comparisons need the annotations; the header and signal are for the waveform
+                    // windows, and an OTHER record may have none.
+                    if (!DBFileBase.MakeAnnFileExist(job.db, job.record))
                     {
                         continue;
                     }
+                    DBFileBase.MakeHeaFileExist(job.db, job.record);
+                    DBFileBase.MakeDatFileExist(job.db, job.record);
                     if (beat && !_abort)
                         _bxbs[job.row] = _runEngine(new bxb(), job, b => b.Run());
                     if (run && !_abort)
