@@ -230,8 +230,9 @@ namespace LanviRio
                         }
                         if (14 == annot.anntyp)
                         {
-                            // _hasGetNOISE is cleared only when a non-noise label is returned. It
-                            // marks that the start of the run has already been reported.
+                            // _hasGetNOISE is cleared when a non-noise label is returned and when
+                            // the file is opened again. It marks that the start of the run has
+                            // already been reported.
                             if (!_hasGetNOISE)
                             {
                                 annot.subtyp = 48;
