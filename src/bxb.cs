@@ -205,7 +205,7 @@ namespace LanviRio
                     continue;
                 }
                 bool refMissed = j >= tstList.Count || (i < refList.Count && tstList[j].time > refList[i].time + window);
-                bool tstExtra = i >= refList.Count || tstList[j].time < refList[i].time - window;
+                bool tstExtra = i >= refList.Count || (j < tstList.Count && tstList[j].time < refList[i].time - window);
                 if (!refMissed && !tstExtra)
                 {
                     // Both are inside the window; a neighbour that is closer takes the match.

@@ -154,10 +154,10 @@ namespace LanviRio
             _table[row, 0] = "Average";
             for (int c = 1; c < COL_RESULT_BEGIN; c++)
                 _table[row, c] = "";
-            _table[row, 5] = nESe == 0 ? "-" : (sESe / nESe).ToString("f2");
-            _table[row, 6] = nE_P == 0 ? "-" : (sE_P / nE_P).ToString("f2");
-            _table[row, 7] = nDSe == 0 ? "-" : (sDSe / nDSe).ToString("f2");
-            _table[row, 8] = nD_P == 0 ? "-" : (sD_P / nD_P).ToString("f2");
+            _table[row, 5] = nESe == 0 ? "-" : ((int)(sESe / nESe + 0.5)).ToString();
+            _table[row, 6] = nE_P == 0 ? "-" : ((int)(sE_P / nE_P + 0.5)).ToString();
+            _table[row, 7] = nDSe == 0 ? "-" : ((int)(sDSe / nDSe + 0.5)).ToString();
+            _table[row, 8] = nD_P == 0 ? "-" : ((int)(sD_P / nD_P + 0.5)).ToString();
             _table[row, 9] = "";
             _table[row, 10] = "";
             _appendRow(row);
@@ -181,8 +181,8 @@ namespace LanviRio
         }
 
         /// <summary>
-        /// 100 * num / den with two decimals, added to the sum and count of the Average row; "-"
-        /// when den is 0.
+        /// 100 * num / den as a whole number rounded half up, its exact value added to the sum and
+        /// count of the Average row; "-" when den is 0.
         /// </summary>
         static string _percent(int num, int den, ref double sum, ref int count)
         {
@@ -191,7 +191,7 @@ namespace LanviRio
             double pc = 100.0 * num / den;
             sum += pc;
             count++;
-            return pc.ToString("f2");
+            return ((int)(pc + 0.5)).ToString();
         }
 
         static string _time(int seconds)

@@ -62,6 +62,7 @@ namespace LanviRio
                 TextAlign = ContentAlignment.MiddleCenter,
                 BorderStyle = BorderStyle.FixedSingle,
                 Margin = new Padding(0),
+                Size = new Size(64, 26),
             };
         }
     }

@@ -74,6 +74,21 @@ namespace LanviRio.Tests
         }
 
         [Fact]
+        public void AReferenceBeatAfterTheLastOfTheTafIsMissed()
+        {
+            TestFiles.WriteRef("MIT-BIH", "bxb2", Enumerable.Range(1, 400).Select(k => TestFiles.Ann(k * 360, ANNOTATION.NORMAL)));
+            bxb b = new bxb();
+            b.SetDatabase("MIT-BIH");
+            b.SetRecord("bxb2");
+            b.SetTAF(TestFiles.WriteTL(Enumerable.Range(1, 399).Select(k => k * 360 + "\tN")));
+            b._testType = FileType.FILE_TXT_TL_AAMI;
+            b._testFreq = 360;
+            Assert.Equal(0, b.Run());
+            Assert.Equal(new[] { new KeyValuePair<int, int>(400 * 360, 400 * 360) }, b.getTimePairList("No"));
+            Assert.Equal(1, b.QFN());
+        }
+
+        [Fact]
         public void AnInstanceRebuiltMemberByMemberKeepsItsPairs()
         {
             bxb b = new bxb();

@@ -60,6 +60,11 @@ namespace LanviRio.Tests
         }
 
         /// <summary>
+        /// The text of the report that Report opened last.
+        /// </summary>
+        static string _text;
+
+        /// <summary>
         /// Opens a report from the main window's Results as the menu does, returns its table.
         /// </summary>
         static string[,] Report(int kind)
@@ -73,6 +78,7 @@ namespace LanviRio.Tests
                 CmdCenter.RunCmd("MainForm_Report", kind);
                 Form report = Application.OpenForms.Cast<Form>().Last();
                 table = Ui.Get<string[,]>(report, "_table", typeof(rfBase));
+                _text = Ui.Get<TextBox>(report, "_textBox", typeof(rfBase)).Text;
                 report.Close();
             });
             return table;
@@ -125,10 +131,13 @@ namespace LanviRio.Tests
         public void EpisodeReportComputesDurations()
         {
             string[,] t = Report(6);
-            Assert.Equal(new[] { "231", "1", "0", "1", "0", "100.00", "100.00", "50.00", "50.00", "0:00:20", "0:00:20" }, Row(t, "231"));
+            Assert.Equal(new[] { "231", "1", "0", "1", "0", "100", "100", "50", "50", "0:00:20", "0:00:20" }, Row(t, "231"));
             Assert.Equal("0:00:40", Row(t, "SUM")[9]);
-            Assert.Equal("75.00", Row(t, "GROSS")[7]);
-            Assert.Equal("75.00", Row(t, "Average")[7]);
+            Assert.Equal("75", Row(t, "GROSS")[7]);
+            Assert.Equal("75", Row(t, "Average")[7]);
+            // Every column of the text stands apart from the next.
+            foreach (string first in new[] { "231", "GROSS", "Average" })
+                Assert.Equal(Row(t, first).Where(c => c != ""), _text.Split('\n').First(l => l.StartsWith(first)).Split(new[] { ' ', '\r' }, StringSplitOptions.RemoveEmptyEntries));
             Assert.Equal(new[] { "0", "1" }, Row(Report(7), "231").Skip(1).Take(2));
         }
 
