@@ -196,7 +196,7 @@ namespace LanviRio
                 if (time < 0)
                     continue;
                 if (_fileHz > 0 && (_dbHz != _fileHz))
-                    time = (int)Math.Round(_dbHz * time / _fileHz + 0.5);
+                    time = (int)Math.Round(_dbHz * time / _fileHz);
                 src.assign(ref annot);
                 annot.time = time;
                 return (int)ANALYSIS_ERRNO.NO_ERROR;

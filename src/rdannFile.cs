@@ -113,7 +113,7 @@ namespace LanviRio
             // the unit the stretch in getann uses.
             if ((_fileHz > 0) && (_dbHz != _fileHz))
             {
-                lastSample = (int)Math.Round(_fileHz * lastSample / _dbHz + 0.5);
+                lastSample = (int)Math.Round(_fileHz * lastSample / _dbHz);
             }
             _lastSample = lastSample;
             _offset = offset;
@@ -288,7 +288,7 @@ namespace LanviRio
                         continue;   
                     // Example: sample 720 at 360 Hz becomes 500 at 250 Hz.
                     if (_fileHz > 0 && (_dbHz != _fileHz))
-                        annot.time = (int)Math.Round(_dbHz * annot.time / _fileHz + 0.5);
+                        annot.time = (int)Math.Round(_dbHz * annot.time / _fileHz);
 
 
                     // If a code fails in the expected style but parses in the other, the reader
@@ -712,10 +712,11 @@ namespace LanviRio
             string sLine2;
             try
             {
-                StreamReader reader = new StreamReader(file);
-                sLine = reader.ReadLine().Trim();
-                sLine2 = reader.ReadLine().Trim();
-                reader.Close();
+                using (StreamReader reader = new StreamReader(file))
+                {
+                    sLine = reader.ReadLine().Trim();
+                    sLine2 = reader.ReadLine().Trim();
+                }
             }
             catch
             {
@@ -756,11 +757,12 @@ namespace LanviRio
             string sLine3;
             try
             {
-                StreamReader reader = new StreamReader(file);
-                sLine = reader.ReadLine().Trim();
-                sLine2 = reader.ReadLine().Trim();
-                sLine3 = reader.ReadLine().Trim();
-                reader.Close();
+                using (StreamReader reader = new StreamReader(file))
+                {
+                    sLine = reader.ReadLine().Trim();
+                    sLine2 = reader.ReadLine().Trim();
+                    sLine3 = reader.ReadLine().Trim();
+                }
             }
             catch
             {

@@ -57,13 +57,28 @@ namespace LanviRio.Tests
             f.SetDBSampleRate(250);
             f.SetFileSampleRate(360);
             Assert.Equal(0, f.iannsettime(0));
-            Assert.Equal(new[] { 70, 500, 1000 }, TestFiles.ReadAll(f).Select(a => a.time));
+            Assert.Equal(new[] { 69, 500, 1000 }, TestFiles.ReadAll(f).Select(a => a.time));
 
             // One second at 360 Hz: the last annotation moves by 360 file samples, the middle by
             // half; the conversion rounds as rdannFile's does.
             f.SetEndDelay(1);
-            Assert.Equal(new[] { 87, 626, 1250 }, TestFiles.ReadAll(f).Select(a => a.time));
+            Assert.Equal(new[] { 87, 625, 1250 }, TestFiles.ReadAll(f).Select(a => a.time));
             f.CloseFile();
+        }
+
+        [Fact]
+        public void TextRateConversionGoesToTheNearestSample()
+        {
+            string file = Path.Combine(TestFiles.NewDir(), "mit.txt");
+            rdannFile f = new rdannFile(FileType.FILE_TXT_MIT);
+            f.SetFileSampleRate(360);
+            Assert.True(f.CreateFile(file));
+            foreach (int t in new[] { 500, 720 })
+                f.putann(TestFiles.Ann(t, ANNOTATION.NORMAL));
+            f.CloseFile();
+            // As the TAF Factory exports at 250 Hz: 500 * 250 / 360 = 347.2.
+            f.SetDBSampleRate(250);
+            Assert.Equal(new[] { 347, 500 }, Read(f, file).Select(a => a.time));
         }
 
         [Fact]

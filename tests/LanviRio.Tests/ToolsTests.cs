@@ -69,6 +69,23 @@ namespace LanviRio.Tests
         }
 
         [Fact]
+        public void ABinaryTafMatchesRightAfterLoading()
+        {
+            var beats = Enumerable.Range(1, 700).Select(k => TestFiles.Ann(k * 360, ANNOTATION.NORMAL)).ToList();
+            TestFiles.WriteRecord("MIT-BIH", "102", 720, beats);
+            string taf = Path.Combine(TestFiles.NewDir(), "102_dev.atr");
+            TestFiles.WriteAtr(taf, beats);
+            List<string> shown = Ui.Run(() =>
+            {
+                UtilResample_Dlg dlg = LoadTaf(taf);
+                CmdCenter.RunCmd("UtilResample_Dlg_label_Match_Click");
+                Assert.True(dlg.IsPass());
+                dlg.Close();
+            });
+            Assert.DoesNotContain(shown, s => s.Contains("Open Source TAF failed"));
+        }
+
+        [Fact]
         public void ScanSyncFindsTheShiftAndLoadingAnUnmatchedTafKeepsARate()
         {
             string taf = ShiftedTaf("107");
