@@ -147,7 +147,7 @@ namespace LanviRio
             this.buttonYes.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.buttonYes.Location = new System.Drawing.Point(287, 103);
             this.buttonYes.Name = "buttonYes";
-            this.buttonYes.Size = new System.Drawing.Size(75, 23);
+            this.buttonYes.Size = new System.Drawing.Size(75, 28);
             this.buttonYes.TabIndex = 0;
             this.buttonYes.Text = "Yes";
             this.buttonYes.UseVisualStyleBackColor = true;
@@ -159,7 +159,7 @@ namespace LanviRio
             this.buttonNo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.buttonNo.Location = new System.Drawing.Point(371, 103);
             this.buttonNo.Name = "buttonNo";
-            this.buttonNo.Size = new System.Drawing.Size(75, 23);
+            this.buttonNo.Size = new System.Drawing.Size(75, 28);
             this.buttonNo.TabIndex = 1;
             this.buttonNo.Text = "No";
             this.buttonNo.UseVisualStyleBackColor = true;
@@ -170,7 +170,7 @@ namespace LanviRio
             this.button_releaseNote.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.button_releaseNote.Location = new System.Drawing.Point(184, 103);
             this.button_releaseNote.Name = "button_releaseNote";
-            this.button_releaseNote.Size = new System.Drawing.Size(97, 23);
+            this.button_releaseNote.Size = new System.Drawing.Size(97, 28);
             this.button_releaseNote.TabIndex = 3;
             this.button_releaseNote.Text = "ReleaseNote";
             this.button_releaseNote.UseVisualStyleBackColor = true;

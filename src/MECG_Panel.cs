@@ -108,17 +108,17 @@ namespace LanviRio
 
         public void AddRunSet(string DB, string ID)
         {
-            DataGridViewRow Row = new DataGridViewRow();
-            Row.CreateCells(dataGridView_RunSet);
-            Row.Cells[COL_IDX_DATABASE].Value = DB;
-            Row.Cells[COL_IDX_RECORD_ID].Value = ID;
+            // Rows added from their values paint under Mono; a row built with CreateCells does not.
+            object[] values = new object[dataGridView_RunSet.ColumnCount];
+            values[COL_IDX_DATABASE] = DB;
+            values[COL_IDX_RECORD_ID] = ID;
             // Placeholder time shown until the first play-time reply for this row arrives.
-            Row.Cells[COL_IDX_TIME].Value = "30:00";
+            values[COL_IDX_TIME] = "30:00";
             // Header shows the 1-based position: with 2 rows already present the new row is
             // numbered 3.
             int idx = dataGridView_RunSet.RowCount + 1;
+            DataGridViewRow Row = dataGridView_RunSet.Rows[dataGridView_RunSet.Rows.Add(values)];
             Row.HeaderCell.Value = idx.ToString();
-            dataGridView_RunSet.Rows.Insert(dataGridView_RunSet.RowCount, Row);
         }
 
         private void button_BrowseExe_Click(object sender, EventArgs e)
