@@ -107,8 +107,8 @@ namespace LanviRio
         private void button_OK_Click(object sender, EventArgs e)
         {
             // The check compares the exact combo text, and the combo is editable, so any other
-            // typed spelling skips it.
-            if (comboBox_DBFormat.Text == "MIT-DAT")
+            // typed spelling skips it. Without a database file there is no header to look for.
+            if (comboBox_DBFormat.Text == "MIT-DAT" && this.textBox_DBFile.Text.Length > 0)
             {   // MIT 형식은 헤더 파일이 있어야 한다.
                 // The header sits beside the record with the same base name, e.g. C:\db\100.dat
                 // gives C:\db\100.hea.

@@ -29,6 +29,8 @@ namespace LanviRio
             bool isSampleIndex = false;
             // True only on the first call, when the top chart does not exist yet.
             bool createBoth = (mUpZ == null);
+            // True when a new bottom chart is created, on this or any later call.
+            bool createDown = false;
 
             if (mUpZ == null)
             {
@@ -53,6 +55,7 @@ namespace LanviRio
                     mDownZ = new annGraph();
                     panel_Down.Controls.Add(mDownZ);
                     mDownZ.Size = panel_Down.Size;
+                    createDown = true;
                 }
                 else
                 {
@@ -65,19 +68,22 @@ namespace LanviRio
                 if (mDownZ != null)
                 {
                     panel_Down.Controls.Remove(mDownZ);
+                    mDownZ.Dispose();
                     mDownZ = null;
                 }
             }
 
-            // Mouse handlers are wired once, on the first call, and only if a second chart exists
-            // at that point; later calls reuse the existing subscriptions.
-            if (createBoth && mDownZ != null)
+            // The top chart's mouse handlers are wired once, when it is created; a bottom chart's
+            // are wired when that chart is created, so a later two-waveform file syncs too.
+            if (createBoth)
             {
                 mUpZ.MouseWheel += new MouseEventHandler(_UpMouseWheel);
                 mUpZ.MouseDownEvent += new ZedGraphControl.ZedMouseEventHandler(MUpZ_MouseDownEvent);
                 mUpZ.MouseUpEvent += new ZedGraphControl.ZedMouseEventHandler(MUpZ_MouseUpEvent);
                 mUpZ.MouseMove += new MouseEventHandler(_UpMouseMove);
-
+            }
+            if (createDown)
+            {
                 mDownZ.MouseWheel += new MouseEventHandler(_DownMouseWheel);
                 mDownZ.MouseDownEvent += new ZedGraphControl.ZedMouseEventHandler(MDownZ_MouseDownEvent);
                 mDownZ.MouseUpEvent += new ZedGraphControl.ZedMouseEventHandler(MDownZ_MouseUpEvent);

@@ -299,6 +299,7 @@ namespace LanviRio
             {
                 val = subKey.GetValue(c_sDownloadPhysionet);
             }
+            subKey.Close();
             return val != null;
         }
 
@@ -500,6 +501,7 @@ namespace LanviRio
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Network Downloading Failed");
+                client.Dispose();
                 return false;
             }
 
@@ -524,6 +526,7 @@ namespace LanviRio
                 s_DownloadDlg = new DownloadDlg(client, s_Uri);
                 s_DownloadDlg.ShowDialog();
             }
+            client.Dispose();
 
             // A failed or cancelled download can leave a partial file. It is deleted so that a
             // later Make*FileExist call does not find it with File.Exists and return true.

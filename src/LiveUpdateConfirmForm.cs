@@ -57,6 +57,7 @@ namespace LanviRio
         {
             ReleaseNote_Dlg releaseDlg = new ReleaseNote_Dlg(_releaseNoteFile);
             releaseDlg.ShowDialog();
+            releaseDlg.Dispose();
         }
 
         private System.ComponentModel.IContainer components;

@@ -33,7 +33,7 @@ namespace LanviRio
         
         private string sRunDir = null;
         private StreamWriter sWriter = null;
-        private int s_DllModule = 0;
+        private IntPtr s_DllModule = IntPtr.Zero;
         private delegate bool ConnectDUTDelegate(int Port);
         private static ConnectDUTDelegate s_fpConnect = null;
         private delegate bool StartPlayDelegate();
@@ -42,13 +42,13 @@ namespace LanviRio
         private static GetAnnotationDelegate s_fpGetAnnotation = null;
 
         [DllImport("kernel32.dll", EntryPoint = "LoadLibrary")]
-        extern static int LoadLibrary([MarshalAs(UnmanagedType.LPStr)]string lpLibFileName);
+        extern static IntPtr LoadLibrary([MarshalAs(UnmanagedType.LPStr)]string lpLibFileName);
         
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress")]
-        extern static IntPtr GetProcAddress(int hModule, [MarshalAs(UnmanagedType.LPStr)]string lpProcName);
+        extern static IntPtr GetProcAddress(IntPtr hModule, [MarshalAs(UnmanagedType.LPStr)]string lpProcName);
         
         [DllImport("kernel32.dll", EntryPoint = "FreeLibrary")]
-        extern static bool FreeLibrary(int hModule);
+        extern static bool FreeLibrary(IntPtr hModule);
 
         public MECG_Panel()
         {
@@ -84,6 +84,7 @@ namespace LanviRio
                 {
                     numericUpDown_PortDUT.Value = Convert.ToInt32(oRead.ToString());
                 }
+                RegKey.Close();
             }
         }
 
@@ -99,8 +100,16 @@ namespace LanviRio
                 {
                 }
             }
+            // The worker reaches the grid through Invoke and may still call the plug-in, so it is
+            // stopped and waited for, with the messages its Invoke needs, before the library goes.
+            _analyzeAbort = true;
+            while (_analyzeThread != null && _analyzeThread.IsAlive)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
             // Handle is freed only when a plug-in is loaded; 0 marks none loaded.
-            if (s_DllModule != 0)
+            if (s_DllModule != IntPtr.Zero)
             {
                 FreeLibrary(s_DllModule);
             }
@@ -153,6 +162,8 @@ namespace LanviRio
         {
             try
             {
+                // A second Connect replaces the earlier socket, which is closed first.
+                mSocket?.Close();
                 mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 mSocket.Connect("localhost", (int)numericUpDown_PortMECG.Value);
                 // Receive timeout of 1000 ms turns a silent player into an exception, which ends
@@ -251,18 +262,18 @@ namespace LanviRio
         }
 
         /// <summary>
-        /// Runs on a worker thread, reading rows and writing the Time cell of the grid directly
-        /// from that thread, and uses the socket opened by Connect.
+        /// Runs on a worker thread, reading rows and writing the Time cell of the grid through
+        /// Invoke on the UI thread, and uses the socket opened by Connect.
         /// </summary>
         private void _analyzeProcedure()
         {
             string sCmd;
             byte[] bBuf = new byte[64];
             int Receive;
-            for (int idx = 0; idx < dataGridView_RunSet.RowCount; idx++)
+            for (int idx = 0; idx < (int)Invoke(new Func<int>(() => dataGridView_RunSet.RowCount)); idx++)
             {
-                string sDB = dataGridView_RunSet.Rows[idx].Cells[COL_IDX_DATABASE].Value.ToString();
-                string sRD = dataGridView_RunSet.Rows[idx].Cells[COL_IDX_RECORD_ID].Value.ToString();
+                string sDB = (string)Invoke(new Func<string>(() => dataGridView_RunSet.Rows[idx].Cells[COL_IDX_DATABASE].Value.ToString()));
+                string sRD = (string)Invoke(new Func<string>(() => dataGridView_RunSet.Rows[idx].Cells[COL_IDX_RECORD_ID].Value.ToString()));
                 
                 // A record whose header or data file cannot be made available stops the run at
                 // that row; later rows are not played.
@@ -320,7 +331,7 @@ namespace LanviRio
 
                 // Plug-in start is called only after the player accepted StartPlay, so the
                 // plug-in's annotations line up with playback.
-                if (s_DllModule != 0)
+                if (s_DllModule != IntPtr.Zero)
                 {
                     if (!s_fpStartPlay())
                     {
@@ -385,9 +396,9 @@ namespace LanviRio
                     // as "12"; four bytes are the least accepted, and a shorter reply ends this
                     // record as if it were the end of play.
                     string sTime = System.Text.Encoding.UTF8.GetString(bBuf, 0, Receive - 1);
-                    dataGridView_RunSet.Rows[idx].Cells[COL_IDX_TIME].Value = sTime;
+                    Invoke(new Action(() => dataGridView_RunSet.Rows[idx].Cells[COL_IDX_TIME].Value = sTime));
 
-                    if (s_DllModule != 0)
+                    if (s_DllModule != IntPtr.Zero)
                     {
                         int Len = 0;
                         // The returned pointer is copied out at once and never freed here; the
@@ -415,7 +426,7 @@ namespace LanviRio
 
                 // Closes the per-record writer before the next record opens a new one; sWriter is
                 // only opened when the plug-in is loaded.
-                if (s_DllModule != 0 && sWriter != null)
+                if (s_DllModule != IntPtr.Zero && sWriter != null)
                 {
                     sWriter.Close();
                     sWriter = null;
@@ -427,7 +438,7 @@ namespace LanviRio
                 }
             }
 
-            if (s_DllModule != 0)
+            if (s_DllModule != IntPtr.Zero)
             {
                 sRunDir = null;
             }
@@ -464,7 +475,7 @@ namespace LanviRio
             // A handle of 0 means loading failed; every later check of the plug-in tests
             // s_DllModule against 0.
             s_DllModule = LoadLibrary(textBox_DllPath.Text);
-            if (s_DllModule == 0)
+            if (s_DllModule == IntPtr.Zero)
             {
                 MessageBox.Show(textBox_DllPath.Text, "Load PlugIn DLL Failed");
                 return;
@@ -479,7 +490,7 @@ namespace LanviRio
             {
                 MessageBox.Show("Can't find \"bool ConnectDUT(int Port);\" API in DLL", "Load PlugIn DLL Failed");
                 FreeLibrary(s_DllModule);
-                s_DllModule = 0;
+                s_DllModule = IntPtr.Zero;
                 return;
             }
             s_fpConnect = (ConnectDUTDelegate)Marshal.GetDelegateForFunctionPointer(
@@ -490,7 +501,7 @@ namespace LanviRio
             {
                 MessageBox.Show("Can't find \"bool StartPlay();\" API in DLL", "Load PlugIn DLL Failed");
                 FreeLibrary(s_DllModule);
-                s_DllModule = 0;
+                s_DllModule = IntPtr.Zero;
                 return;
             }
             s_fpStartPlay = (StartPlayDelegate)Marshal.GetDelegateForFunctionPointer(
@@ -501,7 +512,7 @@ namespace LanviRio
             {
                 MessageBox.Show("Can't find \"char* GetAnnotation(int* Len);\" API in DLL", "Load PlugIn DLL Failed");
                 FreeLibrary(s_DllModule);
-                s_DllModule = 0;
+                s_DllModule = IntPtr.Zero;
                 return;
             }
             s_fpGetAnnotation = (GetAnnotationDelegate)Marshal.GetDelegateForFunctionPointer(

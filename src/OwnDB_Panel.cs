@@ -114,32 +114,33 @@ namespace LanviRio
             fileName = DBFileBase.GetOwnDBFile();
             try
             {
-                StreamWriter writeFile = new StreamWriter(fileName);
-                foreach (ListViewItem item in listView1.Items)
+                using (StreamWriter writeFile = new StreamWriter(fileName))
                 {
-                    string contents;
-                    // Writes the same tab layout that OwnDB._readFile parses: annotation file,
-                    // format, rate, then optionally signal file and format.
-                    contents = string.Format("{0}\t{1}\t{2}",
-                                             item.SubItems[1].Text,
-                                             item.SubItems[2].Text,
-                                             item.SubItems[3].Text);
-
-                    if (item.SubItems.Count > 4)
+                    foreach (ListViewItem item in listView1.Items)
                     {
-                        contents += string.Format("\t{0}\t{1}",
-                                            item.SubItems[4].Text,
-                                            item.SubItems[5].Text);
+                        string contents;
+                        // Writes the same tab layout that OwnDB._readFile parses: annotation file,
+                        // format, rate, then optionally signal file and format.
+                        contents = string.Format("{0}\t{1}\t{2}",
+                                                 item.SubItems[1].Text,
+                                                 item.SubItems[2].Text,
+                                                 item.SubItems[3].Text);
+
+                        if (item.SubItems.Count > 4)
+                        {
+                            contents += string.Format("\t{0}\t{1}",
+                                                item.SubItems[4].Text,
+                                                item.SubItems[5].Text);
+                        }
+
+                        writeFile.WriteLine(contents);
                     }
-
-                    writeFile.WriteLine(contents);
                 }
-
-                writeFile.Close();
             }
-            catch
+            catch (Exception ex)
             {
                 // On a write failure the cache is not reloaded and the parent is not notified.
+                MessageBox.Show(fileName + "\n\n" + ex.Message, "Save Other DB Failed");
                 return;
             }
 
@@ -257,6 +258,12 @@ namespace LanviRio
                     selectItem.SubItems.Add(DBFormat);
                 }
             }
+            else if (selectItem.SubItems.Count > 4)
+            {
+                // As in Add, a null or empty signal file leaves the row at four subitems.
+                selectItem.SubItems.RemoveAt(5);
+                selectItem.SubItems.RemoveAt(4);
+            }
 
             button_Save.Enabled = true;
         }
@@ -299,7 +306,9 @@ namespace LanviRio
 
         void _unregisterCommands()
         {
+            CmdCenter.UnregCmd(NAME_EVT_button_Add_Click);
             CmdCenter.UnregCmd(NAME_EVT_button_delete_Click);
+            CmdCenter.UnregCmd(NAME_EVT_button_Edit_Click);
             CmdCenter.UnregCmd(NAME_EVT_button_Save_Click);
             CmdCenter.UnregCmd(NAME_EVT_OwnDB_Panel_FormClosed);
 

@@ -101,13 +101,14 @@ namespace LanviRio
         {
             DialogResult = (DialogResult)argus[0];
 
-            // Invoking the Action directly runs it on the current thread, not the UI thread.
+            // Close() must run on the UI thread, so a call from another thread is marshalled
+            // through Invoke.
             if (InvokeRequired)
             {
-                new Action(() =>
+                Invoke(new Action(() =>
                 {
                     Close();
-                }).Invoke();
+                }));
             }
             else
             {
@@ -1939,6 +1940,7 @@ namespace LanviRio
                     break;
                 default:
                     MessageBox.Show("Destination Format not set!", "Error");
+                    ann[0].CloseFile();
                     return;
             }
 
@@ -1946,6 +1948,7 @@ namespace LanviRio
             if (!ann[1].CreateFile(dstFullName))
             {
                 MessageBox.Show("Create Destination File failed!", "Error");
+                ann[0].CloseFile();
                 return;
             }
             // Copies every annotation until getann returns non-zero. Offset and end delay are
@@ -2061,6 +2064,11 @@ namespace LanviRio
             CmdCenter.UnregCmd(NAME_EVT_numericUpDown_sec_ValueChanged);
             CmdCenter.UnregCmd(NAME_EVT_numericUpDown_ms_ValueChanged);
             CmdCenter.UnregCmd(NAME_EVT_checkBox_neg_CheckedChanged);
+            CmdCenter.UnregCmd(NAME_EVT_numericUpDown_Delay_ValueChanged);
+            CmdCenter.UnregCmd(NAME_EVT_numericUpDown_Dmin_ValueChanged);
+            CmdCenter.UnregCmd(NAME_EVT_numericUpDown_Dsec_ValueChanged);
+            CmdCenter.UnregCmd(NAME_EVT_numericUpDown_Dms_ValueChanged);
+            CmdCenter.UnregCmd(NAME_EVT_checkBox_Dneg_CheckedChanged);
             CmdCenter.UnregCmd(NAME_EVT_numericUpDown_ScanBegin_ValueChanged);
             CmdCenter.UnregCmd(NAME_EVT_numericUpDown_ScanEnd_ValueChanged);
             CmdCenter.UnregCmd(NAME_EVT_pictureBox_Head_Click);

@@ -64,6 +64,8 @@ namespace LanviRio.Tests
             PlayerStandIn player = new PlayerStandIn(0, 600);
             player.Start();
             string[] times = null;
+            // The worker must reach the grid on the UI thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Ui.Run(() =>
             {
                 MECG_Panel panel = Ui.Show(new MECG_Panel());
@@ -81,6 +83,7 @@ namespace LanviRio.Tests
                 panel.Close();
             }, new Dictionary<string, Action<Form>> {
                 { "SelectDB_Dlg", f => CmdCenter.RunCmd("SelectDB_Dlg_OK", "MIT-BIH", new List<string> { "103", "104" }) } });
+            Control.CheckForIllegalCrossThreadCalls = false;
             player.Stop();
 
             Assert.Equal(2, times.Length);

@@ -106,5 +106,35 @@ namespace LanviRio.Tests
         {
             return (T)(declaring ?? target.GetType()).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
+
+        /// <summary>
+        /// The names of the commands that CmdCenter has registered now.
+        /// </summary>
+        public static string[] Commands()
+        {
+            var map = (System.Collections.IDictionary)typeof(CmdCenter).GetField("_cmdMap", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return map.Keys.Cast<string>().ToArray();
+        }
+
+        /// <summary>
+        /// Runs a command on another thread, as a replay from off the UI thread would, with
+        /// cross-thread control access checked; this thread pumps messages meanwhile. Returns
+        /// what the command threw, or null.
+        /// </summary>
+        public static Exception RunCmdFromWorker(string name, params object[] args)
+        {
+            Exception error = null;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            Thread worker = new Thread(() =>
+            {
+                try { CmdCenter.RunCmd(name, args); }
+                catch (Exception ex) { error = ex; }
+            });
+            worker.Start();
+            while (!worker.Join(10))
+                Application.DoEvents();
+            Control.CheckForIllegalCrossThreadCalls = false;
+            return error;
+        }
     }
 }
