@@ -35,6 +35,7 @@ namespace LanviRio
             }
             if (!parentForm.IsAnalyzing())
             {
+                checkCloseTimer.Stop();
                 this.Close();
             }
         }

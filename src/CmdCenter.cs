@@ -206,6 +206,10 @@ namespace LanviRio
             _player = null;
             _ProcedureTimer.Stop();
             _ProcedureTimer = null;
+            // Dialogs still open keep their timers, which would read the closed file.
+            foreach (Timer dialogTimer in _dialogTimerList)
+                dialogTimer.Stop();
+            _dialogTimerList.Clear();
         }
 
         public static void FlushCmdFile()
@@ -221,11 +225,13 @@ namespace LanviRio
                 _logger.WriteLine(cmdLine);
                 _logger.Flush();
             }
-            // Lines starting with '#' are echoed to the log but never executed. An empty line
-            // would fail here on cmdLine[0].
-            if (cmdLine[0] == '#')
+            // Lines starting with '#', empty lines and lines without '(' are echoed to the log but
+            // never executed.
+            if (cmdLine.Length == 0 || cmdLine[0] == '#')
                 return;
             int index = cmdLine.IndexOf('(');
+            if (index < 0)
+                return;
             string cmdName = cmdLine.Substring(0, index);
             KeyValuePair<PARAM_TYPE[], CMD_GENERIC> kv;
             if (!_cmdMap.TryGetValue(cmdName, out kv))
@@ -241,9 +247,9 @@ namespace LanviRio
             // and an empty argument is dropped, which shifts later arguments left.
             string[] paramsStr = paramLine.Split(new char[] { ',', ')' }, StringSplitOptions.RemoveEmptyEntries);
             // The array is sized by the registered types, so arguments missing from the line stay
-            // null.
+            // null, and parts beyond them (a string argument that held a comma) are left out.
             object[] byteObjs = new object[types.Length];
-            for (int i = 0; i < paramsStr.Length; i++)
+            for (int i = 0; i < paramsStr.Length && i < types.Length; i++)
             {
                 byteObjs[i] = _CvtStr(types[i], paramsStr[i]);
             }

@@ -535,10 +535,10 @@ namespace LanviRio
             // the same result as in the original session.
             DialogResult = (DialogResult)argus[0];
             if (this.InvokeRequired)
-                new Action(() =>
+                this.Invoke(new Action(() =>
                 {
                     this.Close();
-                }).Invoke();
+                }));
             else
             {
                 this.Close();

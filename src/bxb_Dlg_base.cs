@@ -278,11 +278,11 @@ namespace LanviRio
         private void EVT_bxb_Dlg_base_FormClosed(object[] argus)
         {
             if(this.InvokeRequired)
-                new Action(()=>
+                this.Invoke(new Action(()=>
                     {
                         this.Close();
                     }
-                    ).Invoke();
+                    ));
             else
                 this.Close();
             // Stops this dialog's replay timer after the form is closed, handing the reading back

@@ -88,7 +88,7 @@ namespace LanviRio
             for (int i = 0; i < COL_HEADER_LEN; i++) textBox_Content.AppendText(" ");
             for (int i = 0; i < ROW_HEADER_LEN; i++) textBox_Content.AppendText(" "); textBox_Content.AppendText("_");
             for (int i = 0; i < 7; i++) { for (int j = 0; j < COL_VALUE_LEN; j++) textBox_Content.AppendText("_"); }
-            textBox_Content.AppendText("\r\n");
+            textBox_Content.AppendText("\r\n"); lineCount++;
             for (int i = 0; i < COL_HEADER_LEN; i++) textBox_Content.AppendText(" ");
             for (int i = 0; i < ROW_HEADER_LEN; i++) textBox_Content.AppendText(" "); textBox_Content.AppendText("|");
             for (int i = 0; i < 7; i++) textBox_Content.AppendText(string.Format(VALUE_FORMAT_STR, sColIndex[i]));

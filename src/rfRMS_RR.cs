@@ -200,9 +200,12 @@ namespace LanviRio
 			lineCount++;
 
 
-			// firstPP is null when every entry is null, so this line throws on an empty run.
-			textBox_Content.AppendText("RMS HR Error statistics for " + firstPP.database + " database\r\n");
-			lineCount++;
+			// firstPP is null when every entry is null; an empty run names no database.
+			if (firstPP != null)
+			{
+				textBox_Content.AppendText("RMS HR Error statistics for " + firstPP.database + " database\r\n");
+				lineCount++;
+			}
 			// _Row minus the header and the three summary rows is the count of non-null records.
 			textBox_Content.AppendText("Summary of results from " + (_Row - 4) + " records");
 			lineCount++;

@@ -121,11 +121,6 @@ namespace LanviRio
             
             if (node.Level == 0)
             {
-                // Children are built on first selection only; reselecting a root that already has
-                // children keeps the built subtree.
-                if (node.GetNodeCount(true) != 0)
-                    return;
-
                 // Root node order matches _rxrs order because _initTree adds one root per entry in
                 // sequence.
                 rxr erb = _rxrs[e.Node.Index];
@@ -134,118 +129,123 @@ namespace LanviRio
                 label_DB.Text = erb.database;
                 label_Record.Text = erb.record;
 
-                TreeNode Vs = node.Nodes.Add("VEB SE");
+                // Children are built on first selection only; reselecting a root that already has
+                // children keeps the built subtree, and the selection is still logged.
+                if (node.GetNodeCount(true) == 0)
+                {
+                    TreeNode Vs = node.Nodes.Add("VEB SE");
 
-                int count = 0;
-                List<rxr_run>[,,] runM = erb.getRunList();
+                    int count = 0;
+                    List<rxr_run>[,,] runM = erb.getRunList();
                 
-                for (int j = 2; j < 7; j++)
-                {
-                    for (int k = 0; k < 7; k++)
+                    for (int j = 2; j < 7; j++)
                     {
-                        if (runM[0, j, k] != null)
+                        for (int k = 0; k < 7; k++)
                         {
-                            count += runM[0, j, k].Count;
-
-                            List<rxr_run> run = runM[0, j, k];
-                            for (int i = 0; i < run.Count; i++)
+                            if (runM[0, j, k] != null)
                             {
-                                rxr_run Run = run[i];
-                                string nodeName = "V" + j.ToString() + "v" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
-                                TreeNode child = Vs.Nodes.Add(nodeName);
-                                // Tag holds the index within this one list, not a running count
-                                // across the node, so a level-2 lookup must rebuild the same key
-                                // to find the list.
-                                child.Tag = i;
+                                count += runM[0, j, k].Count;
+
+                                List<rxr_run> run = runM[0, j, k];
+                                for (int i = 0; i < run.Count; i++)
+                                {
+                                    rxr_run Run = run[i];
+                                    string nodeName = "V" + j.ToString() + "v" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
+                                    TreeNode child = Vs.Nodes.Add(nodeName);
+                                    // Tag holds the index within this one list, not a running count
+                                    // across the node, so a level-2 lookup must rebuild the same key
+                                    // to find the list.
+                                    child.Tag = i;
+                                }
                             }
                         }
                     }
-                }
 
-                Vs.Text += "(" + count.ToString() + ")";
+                    Vs.Text += "(" + count.ToString() + ")";
 
-                TreeNode vs = node.Nodes.Add("VEB +P");
+                    TreeNode vs = node.Nodes.Add("VEB +P");
 
-                count = 0;
+                    count = 0;
                 
-                for (int j = 2; j < 7; j++)
-                {
-                    for (int k = 0; k < 7; k++)
+                    for (int j = 2; j < 7; j++)
                     {
-                        if (runM[1, k, j] != null)
+                        for (int k = 0; k < 7; k++)
                         {
-                            count += runM[1, k, j].Count;
-
-                            List<rxr_run> run = runM[1, k, j];
-                            for (int i = 0; i < run.Count; i++)
+                            if (runM[1, k, j] != null)
                             {
-                                rxr_run Run = run[i];
-                                string nodeName = "v" + j.ToString() + "V" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
-                                TreeNode child = vs.Nodes.Add(nodeName);
-                                // Tag is the index within runM[1, k, j]; the level-2 handler
-                                // recovers the list from the node text, so the text format and
-                                // this index must stay in step.
-                                child.Tag = i;
+                                count += runM[1, k, j].Count;
+
+                                List<rxr_run> run = runM[1, k, j];
+                                for (int i = 0; i < run.Count; i++)
+                                {
+                                    rxr_run Run = run[i];
+                                    string nodeName = "v" + j.ToString() + "V" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
+                                    TreeNode child = vs.Nodes.Add(nodeName);
+                                    // Tag is the index within runM[1, k, j]; the level-2 handler
+                                    // recovers the list from the node text, so the text format and
+                                    // this index must stay in step.
+                                    child.Tag = i;
+                                }
                             }
                         }
                     }
-                }
 
-                vs.Text += "(" + count.ToString() + ")";
+                    vs.Text += "(" + count.ToString() + ")";
 
-                TreeNode SVs = node.Nodes.Add("SVEB SE");
+                    TreeNode SVs = node.Nodes.Add("SVEB SE");
 
-                count = 0;
-                List<rxr_run>[,,] runSM = erb.getSRunList();
+                    count = 0;
+                    List<rxr_run>[,,] runSM = erb.getSRunList();
 
-                for (int j = 2; j < 7; j++)
-                {
-                    for (int k = 0; k < 7; k++)
+                    for (int j = 2; j < 7; j++)
                     {
-                        if (runSM[0, j, k] != null)
+                        for (int k = 0; k < 7; k++)
                         {
-                            count += runSM[0, j, k].Count;
-
-                            List<rxr_run> run = runSM[0, j, k];
-                            for (int i = 0; i < run.Count; i++)
+                            if (runSM[0, j, k] != null)
                             {
-                                rxr_run Run = run[i];
-                                string nodeName = "S" + j.ToString() + "s" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
-                                TreeNode child = SVs.Nodes.Add(nodeName);
-                                child.Tag = i;
+                                count += runSM[0, j, k].Count;
+
+                                List<rxr_run> run = runSM[0, j, k];
+                                for (int i = 0; i < run.Count; i++)
+                                {
+                                    rxr_run Run = run[i];
+                                    string nodeName = "S" + j.ToString() + "s" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
+                                    TreeNode child = SVs.Nodes.Add(nodeName);
+                                    child.Tag = i;
+                                }
                             }
                         }
                     }
-                }
-                SVs.Text += "(" + count.ToString() + ")";
+                    SVs.Text += "(" + count.ToString() + ")";
 
-                TreeNode svs = node.Nodes.Add("SVEB +P");
+                    TreeNode svs = node.Nodes.Add("SVEB +P");
 
-                count = 0;
+                    count = 0;
                 
-                for (int j = 2; j < 7; j++)
-                {
-                    for (int k = 0; k < 7; k++)
+                    for (int j = 2; j < 7; j++)
                     {
-                        if (runSM[1, k, j] != null)
+                        for (int k = 0; k < 7; k++)
                         {
-                            count += runSM[1, k, j].Count;
-
-                            List<rxr_run> run = runSM[1, k, j];
-                            for (int i = 0; i < run.Count; i++)
+                            if (runSM[1, k, j] != null)
                             {
-                                rxr_run Run = run[i];
-                                string nodeName = "s" + j.ToString() + "S" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
-                                TreeNode child = svs.Nodes.Add(nodeName);
-                                child.Tag = i;
+                                count += runSM[1, k, j].Count;
+
+                                List<rxr_run> run = runSM[1, k, j];
+                                for (int i = 0; i < run.Count; i++)
+                                {
+                                    rxr_run Run = run[i];
+                                    string nodeName = "s" + j.ToString() + "S" + k.ToString() + " " + erb.getTimeStrShort(Run.startTime) + " ~ " + erb.getTimeStrShort(Run.endTime);
+                                    TreeNode child = svs.Nodes.Add(nodeName);
+                                    child.Tag = i;
+                                }
                             }
                         }
                     }
+
+                    svs.Text += "(" + count.ToString() + ")";
+
+                    node.Expand();
                 }
-
-                svs.Text += "(" + count.ToString() + ")";
-
-                node.Expand();
             }
             else if (1 == node.Level)
             {
@@ -900,10 +900,10 @@ namespace LanviRio
 
             if (this.InvokeRequired)
             {
-                ((Action)(()=>
+                Invoke((Action)(()=>
                 {
                     Close();
-                })).Invoke();
+                }));
             }
             else
             {

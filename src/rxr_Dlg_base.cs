@@ -325,7 +325,7 @@ namespace LanviRio
             if (this.InvokeRequired)
             {
                 Action safeWrite = delegate { this.Close(); };
-                safeWrite.Invoke();
+                this.Invoke(safeWrite);
             }
             else
             {

@@ -296,6 +296,7 @@ namespace LanviRio
                                 _writeOnePeriod(writer, period);
                             }
                         }
+                        writer.WriteEndElement();
 
 
                     }

@@ -25,9 +25,9 @@ namespace LanviRio.Tests
         /// <summary>
         /// The browser's tree, then the tree of a browser in Load mode after ExportToDir saved it.
         /// </summary>
-        static string[][] SaveAndLoad(Func<bool, Form> browser, string xml)
+        static string[][] SaveAndLoad(Func<bool, Form> browser, string xml, string dir = null)
         {
-            string dir = TestFiles.NewDir();
+            dir = dir ?? TestFiles.NewDir();
             string[] saved = null, loaded = null;
             Assert.NotNull(Main);
             Ui.Run(() =>
@@ -66,22 +66,49 @@ namespace LanviRio.Tests
             string[][] episodes = SaveAndLoad(load => new epicErrorBrowser(load ? null : Main._epics), "epicError.xml");
             Assert.Equal(new[] { "231.txt(4)", "232.txt(4)" }, episodes[0]);
             Assert.Equal(episodes[0], episodes[1]);
-            string[][] shutdowns = SaveAndLoad(load => new shutdownBrowser(load ? null : Main._bxbs), "shutdownPeriods.xml");
+            string dir = TestFiles.NewDir();
+            string[][] shutdowns = SaveAndLoad(load => new shutdownBrowser(load ? null : Main._bxbs), "shutdownPeriods.xml", dir);
             Assert.Equal(new[] { "231.txt(1)", "232.txt(1)" }, shutdowns[0]);
             Assert.Equal(shutdowns[0], shutdowns[1]);
+            // Each record is its own TAF element, not nested in the one before.
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(Path.Combine(dir, "shutdownPeriods.xml"));
+            Assert.Equal(2, doc.SelectNodes("/shutdownPeriods/TAF").Count);
         }
 
         [Fact]
-        public void RunMatrixCountsTheRunsOfEachCell()
+        public void RunBrowserShowsTheReselectedRecordAndClosesFromAnyThread()
+        {
+            string record = null;
+            rxr[] results = Main._rxrs;
+            Ui.Run(() =>
+            {
+                rxrErrorBrowser browser = Ui.Show(new rxrErrorBrowser(results));
+                foreach (int root in new[] { 0, 1, 0 })
+                    CmdCenter.RunCmd("rxrErrorBrowser_treeView_Error_AfterSelect", new[] { root });
+                record = Ui.Get<Label>(browser, "label_Record").Text;
+                Assert.Null(Ui.RunCmdFromWorker("rxrErrorBrowser_FormClosed", DialogResult.OK));
+                Assert.False(browser.Visible);
+            });
+            Assert.Equal(results[0].record, record);
+        }
+
+        [Fact]
+        public void RunMatrixCountsTheRunsOfEachCellAndRecordDialogsCloseFromAnyThread()
         {
             Dictionary<string, string> cells = null;
             rxr result = Main._rxrs[0];
+            bxb beats = Main._bxbs[0];
             Ui.Run(() =>
             {
                 rxrMatrix_Dlg dlg = Ui.Show(new rxrMatrix_Dlg(result, false));
                 cells = Ui.Get<TableLayoutPanel>(dlg, "tableLayoutPanel_Matrix").Controls.Cast<Control>()
                     .Where(c => c.Name.Length == 9).ToDictionary(c => c.Name, c => c.Text);
-                dlg.Close();
+                Assert.Null(Ui.RunCmdFromWorker(dlg.Text + "_rxrMatrix_Close"));
+                Assert.False(dlg.Visible);
+                Nmiss_Dlg nmiss = Ui.Show(new Nmiss_Dlg(beats));
+                Assert.Null(Ui.RunCmdFromWorker("Nmiss_bxbMatrix_Close"));
+                Assert.False(nmiss.Visible);
             });
             Assert.Equal(new[] { "1", "1", "1", "0" }, new[] { "label_S21", "label_S60", "label_P06", "label_S22" }.Select(n => cells[n]));
         }
@@ -113,7 +140,8 @@ namespace LanviRio.Tests
                 annGraph top = Ui.Get<annGraph>(control, "mUpZ");
                 move.Invoke(Ui.Get<annGraph>(control, "mDownZ"), new object[] { new MouseEventArgs(MouseButtons.None, 0, 100, 100, 0) });
                 Assert.DoesNotContain("mV", Ui.Get<ZedGraph.TextObj>(top, "_infoTxt").Text);
-                browser.Close();
+                Assert.Null(Ui.RunCmdFromWorker("bxbErrorBrowser_FormClosed", DialogResult.OK));
+                Assert.False(browser.Visible);
             });
         }
     }

@@ -157,6 +157,14 @@ namespace LanviRio.Tests
             Assert.Equal("694", Row(t, "SUM")[2]);
             Assert.Equal("5.15", Row(t, "GROSS")[4]);
             Assert.Equal("4.99", Row(t, "Average")[4]);
+            // A replayed Report on a main window without results opens an empty report.
+            Ui.Run(() =>
+            {
+                MainForm empty = new MainForm();
+                Ui.Call(empty, "_registerCommands");
+                CmdCenter.RunCmd("MainForm_Report", 12);
+                Assert.IsType<rfRMS_RR>(Application.OpenForms.Cast<Form>().Last());
+            });
         }
 
         [Fact]

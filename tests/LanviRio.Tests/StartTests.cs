@@ -17,7 +17,9 @@ namespace LanviRio.Tests
         public void MainShowsTheMainWindowAndReplaysACommandFile()
         {
             string cmdFile = Path.Combine(TestFiles.NewDir(), "cmd.txt");
-            File.WriteAllText(cmdFile, "# opens a dialog\nMainForm_RAFwithHR()\n");
+            // An empty line, a line that is no command and parts beyond a command's arguments are
+            // passed over; the file ends while the dialog's own replay timer runs.
+            File.WriteAllText(cmdFile, "# opens a dialog\n\nno command\nMainForm_OtherDB(extra,parts)\n");
             string[] menus = null;
             bool replayed = false;
             Ui.Run(() =>
@@ -29,7 +31,7 @@ namespace LanviRio.Tests
                     if (form == null || !form.Visible)
                         return;
                     menus = form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                    Form dialog = Application.OpenForms.OfType<RAFwithHR_Dlg>().FirstOrDefault();
+                    Form dialog = Application.OpenForms.OfType<OwnDB_Panel>().FirstOrDefault();
                     if (dialog != null)
                     {
                         replayed = true;
