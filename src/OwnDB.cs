@@ -131,9 +131,10 @@ namespace LanviRio
             fileName = DBFileBase.GetOwnDBFile();
             // Any open or parse failure is swallowed. Records added before the failing line stay
             // in the list.
+            StreamReader readFile = null;
             try
             {
-                StreamReader readFile = new StreamReader(fileName);
+                readFile = new StreamReader(fileName);
 
                 while (!readFile.EndOfStream)
                 {
@@ -177,6 +178,9 @@ namespace LanviRio
                 readFile.Close(); 
             }
             catch {
+                // The reader of a file that failed to parse is closed here.
+                if (readFile != null)
+                    readFile.Close();
             }
         }
 

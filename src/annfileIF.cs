@@ -422,7 +422,9 @@ namespace LanviRio
                 }
             }
 
-            return (int)((double)avgRes/(double)matchedNum + 0.5);
+            // Floor after adding 0.5 rounds a negative mean to the nearest sample too; with no
+            // matched beat there is no difference to move by.
+            return matchedNum == 0 ? 0 : (int)Math.Floor((double)avgRes/(double)matchedNum + 0.5);
         }
     }
 }

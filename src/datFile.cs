@@ -114,10 +114,13 @@ namespace LanviRio
             int pos = 0;
             // The byte offset of a frame in format 212 is frame × signals × 1.5, because two
             // 12-bit samples share 3 bytes. For example, frame 10 with 2 signals is at byte 30.
-            // Format 16 uses 2 bytes per sample.
+            // An odd sample count starts in the middle of a pair: the pair is read from its start
+            // and its first sample skipped. Format 16 uses 2 bytes per sample.
             pos = sampleOffset * WFN;
+            int skip = 0;
             if (WaveFormat == 212)
             {
+                skip = pos % 2;
                 pos /= 2;
                 pos *= 3;
             }
@@ -134,11 +137,11 @@ namespace LanviRio
 
             double[,] r = new double[WFN, readLen];
             // Each loop step in format 212 decodes two samples from 3 bytes, so the count is
-            // halved. An odd total drops the last sample.
+            // halved, rounding up for a skipped first sample or an odd total.
             int toReadNum = readLen * WFN;
             if (WaveFormat == 212)
             {
-                toReadNum /= 2;
+                toReadNum = (toReadNum + skip + 1) / 2;
             }
             int byte1, byte2, byte3;
             double t1 = 0, t2 = 0;
@@ -155,6 +158,10 @@ namespace LanviRio
                     // The offset is removed before the sign is applied.
                     t1 = Read2sCompliment(byte1 + (256 * (byte2 & 0xF)) - ADCOffset);
                     t2 = Read2sCompliment(((byte2 & 0XF0) * 16) + byte3 - ADCOffset);
+                    if (skip == 1)
+                    {
+                        t1 = t2;
+                    }
                 }
                 if (WaveFormat == 16)
                 {
@@ -172,7 +179,9 @@ namespace LanviRio
                     i = 0;
                     j++;
                 }
-                if (WaveFormat == 212)
+                // The second sample is not kept for a skipped first sample (t1 holds it) nor past
+                // the last one asked for.
+                if (WaveFormat == 212 && skip == 0 && j < readLen)
                 {
                     r[i, j] = t2 / GainArray[i];
                     if (r[i, j] > Max)
@@ -185,6 +194,7 @@ namespace LanviRio
                         j++;
                     }
                 }
+                skip = 0;
             }
             return r;
         }

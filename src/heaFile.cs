@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace LanviRio
@@ -29,7 +30,17 @@ namespace LanviRio
             {
                 return false;
             }
-            int rlt = prepareWData();
+            // A header that cannot be parsed is not a header: the reader is closed and false
+            // returned.
+            int rlt;
+            try
+            {
+                rlt = prepareWData();
+            }
+            catch
+            {
+                rlt = 0;
+            }
             F.Close();
             if (rlt < 2)
                 return false;
@@ -65,7 +76,8 @@ namespace LanviRio
             int rate = 0;
             try
             {
-                rate = Convert.ToInt32(WData[0, _IDX_SAMPLE_RATE]);
+                // The rate may be written with a fraction, e.g. "360.0".
+                rate = (int)Math.Round(Convert.ToDouble(WData[0, _IDX_SAMPLE_RATE], CultureInfo.InvariantCulture));
             }
             catch { }
             return rate;
@@ -97,7 +109,7 @@ namespace LanviRio
             double gain = 0;
             try
             {
-                gain = Convert.ToDouble(WData[lineIdx, _IDX_ADC_GAIN]);
+                gain = Convert.ToDouble(WData[lineIdx, _IDX_ADC_GAIN], CultureInfo.InvariantCulture);
             }
             catch { }
             return gain;

@@ -99,10 +99,11 @@ namespace LanviRio
                 return;
             }
 
-            // The offset is cleared during the scan so _lastSample covers only the file's own
-            // samples.
+            // The offset and an earlier delay are cleared during the scan so _lastSample covers only
+            // the file's own samples.
             int offset = _offset;
             _offset = 0;
+            _delaySample = 0;
             int lastSample = 0;
             WFDB_ann ann = new WFDB_ann();
             while (getann(ref ann) == 0)

@@ -64,6 +64,7 @@ namespace LanviRio
             Files[1].SetFileSampleRate(dstFreq == 0 ? fileFreq : dstFreq);
             if (!Files[1].CreateFile(dstPath))
             {
+                Files[0].CloseFile();
                 return 3;
             }
 

@@ -67,6 +67,7 @@ namespace LanviRio
                 {
                     RAFwithHR = val.ToString();
                 }
+                hkey.Close();
             }
         }
     }

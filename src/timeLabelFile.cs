@@ -81,9 +81,10 @@ namespace LanviRio
                 return;
             }
             int old_offset = _offset;
-            // The offset is cleared during the scan so that _lastSample reflects raw file
-            // positions, which is what the stretch formula in getann scales.
+            // The offset and an earlier delay are cleared during the scan so that _lastSample
+            // reflects raw file positions, which is what the stretch formula in getann scales.
             _offset = 0;
+            _delaySample = 0;
             int last_time = 0;
             WFDB_ann tmpAnn = new WFDB_ann();
             while (0 == getann(ref tmpAnn))
@@ -94,8 +95,8 @@ namespace LanviRio
             {
                 // getann has already converted times to the database rate, so this converts back
                 // to file samples. For example, with a database rate of 250, a file rate of 500
-                // and a last time of 1000, the result is 2001 because of the added 0.5.
-                last_time = (int)Math.Round(_fileHz * last_time / _dbHz + 0.5);
+                // and a last time of 1000, the result is 2000.
+                last_time = (int)Math.Round(_fileHz * last_time / _dbHz);
             }
             _lastSample = last_time;
             _offset = old_offset;
@@ -432,9 +433,11 @@ namespace LanviRio
         {
             try
             {
-                StreamReader _reader = new StreamReader(file);
-                string str = _reader.ReadLine().Trim();
-                _reader.Close();
+                string str;
+                using (StreamReader _reader = new StreamReader(file))
+                {
+                    str = _reader.ReadLine().Trim();
+                }
                 string[] signals = str.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (signals.Length != 2)
                     return 0;
