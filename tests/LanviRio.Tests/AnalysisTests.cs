@@ -75,7 +75,7 @@ namespace LanviRio.Tests
                 new Thread(() =>
                 {
                     while (!main.IsAnalyzing())
-                        Thread.Sleep(1);
+                        Thread.SpinWait(10);
                     main.AbortAnalyzing();
                 }).Start();
                 main.Analyze(Ui.Call(main, "_checkedJobs") as List<MainForm.AnalyzeJob>, true, false, false, false);
