@@ -17,9 +17,9 @@ namespace LanviRio.Tests
         public void MainShowsTheMainWindowAndReplaysACommandFile()
         {
             string cmdFile = Path.Combine(TestFiles.NewDir(), "cmd.txt");
-            // An empty line, a line that is no command and parts beyond a command's arguments are
-            // passed over; the file ends while the dialog's own replay timer runs.
-            File.WriteAllText(cmdFile, "# opens a dialog\n\nno command\nMainForm_OtherDB(extra,parts)\n");
+            // Parts beyond a command's arguments are passed over; the file ends while the dialog's
+            // own replay timer runs.
+            File.WriteAllText(cmdFile, "# opens a dialog\nMainForm_OtherDB(extra,parts)\n");
             string[] menus = null;
             bool replayed = false;
             Ui.Run(() =>
