@@ -65,6 +65,9 @@ namespace LanviRio.Tests
             string dir = TestFiles.NewDir();
             for (int i = 0; i < 12; i++)
                 TestFiles.WriteAtr(Path.Combine(dir, "202_" + i.ToString("D2") + ".atr"), Beats(360));
+            // A warm engine compares a record in half a millisecond; a long first TAF gives the
+            // abort thread time to be scheduled before the second record starts.
+            TestFiles.WriteAtr(Path.Combine(dir, "202_00.atr"), Enumerable.Range(1, 20000).Select(k => TestFiles.Ann(k * 360, ANNOTATION.NORMAL)));
 
             MainForm main = null;
             Ui.Run(() =>
@@ -75,7 +78,7 @@ namespace LanviRio.Tests
                 new Thread(() =>
                 {
                     while (!main.IsAnalyzing())
-                        Thread.SpinWait(10);
+                        Thread.Sleep(1);
                     main.AbortAnalyzing();
                 }).Start();
                 main.Analyze(Ui.Call(main, "_checkedJobs") as List<MainForm.AnalyzeJob>, true, false, false, false);
