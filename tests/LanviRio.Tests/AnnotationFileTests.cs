@@ -148,7 +148,7 @@ namespace LanviRio.Tests
         {
             string dir = TestFiles.NewDir();
             string hea = Path.Combine(dir, "r.hea");
-            // Samples 1 to 5 of one signal, two to three bytes, with a gain written with a point.
+            // Samples 1 to 5 of one signal, two samples to three bytes, with a gain written with a point.
             File.WriteAllText(hea, "r 1 360 5\nr.dat 212 0.5 12 0 0 0 0 S0\n");
             File.WriteAllBytes(Path.Combine(dir, "r.dat"), new byte[] { 1, 0, 2, 3, 0, 4, 5, 0, 0 });
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;

@@ -64,7 +64,7 @@ namespace LanviRio.Tests
             PlayerStandIn player = new PlayerStandIn(0, 600);
             player.Start();
             string[] times = null;
-            // The worker must reach the grid on the UI thread.
+            // The worker must reach the grid on the UI thread; Ui.Run clears the check again.
             Control.CheckForIllegalCrossThreadCalls = true;
             Ui.Run(() =>
             {
@@ -83,7 +83,6 @@ namespace LanviRio.Tests
                 panel.Close();
             }, new Dictionary<string, Action<Form>> {
                 { "SelectDB_Dlg", f => CmdCenter.RunCmd("SelectDB_Dlg_OK", "MIT-BIH", new List<string> { "103", "104" }) } });
-            Control.CheckForIllegalCrossThreadCalls = false;
             player.Stop();
 
             Assert.Equal(2, times.Length);

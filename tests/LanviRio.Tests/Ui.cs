@@ -67,6 +67,8 @@ namespace LanviRio.Tests
                 timer.Start();
                 try { body(); }
                 catch (Exception ex) { error = ex; }
+                // A test that checks cross-thread access leaves it unchecked for the next one.
+                Control.CheckForIllegalCrossThreadCalls = false;
                 timer.Stop();
                 timer.Dispose();
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
